@@ -728,10 +728,4 @@ namespace TVMaster06
 
 
 	}
-
-	public class Win32
-	{
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		public extern static int MessageBox(int hWnd, String text, String caption, uint type);
-	}
 }
