@@ -160,6 +160,21 @@ namespace FifaFileLibrary
 				f.Rename(newName);
 		}
 
+		/// <summary>
+		/// Makes the stored hash of an FSH texture current with its data. An FSH texture starts with
+		/// "SHPI" | total size | image count (int32, little-endian) | hash: the 4 bytes at offset 12 hold
+		/// the hash (see BhFile.Hash) of the bytes after them. Other entries stay as they are.
+		/// </summary>
+		public void HashReplacingFile(int index)
+		{
+			byte[] data = m_Files[index].GetData();
+			if (data.Length < 16 || Encoding.ASCII.GetString(data, 0, 4) != "SHPI")
+				return;
+			byte[] hashed = (byte[])data.Clone();
+			BitConverter.GetBytes(BhFile.Hash(data, 16)).CopyTo(hashed, 12);
+			m_Files[index].SetData(hashed);
+		}
+
 		/// <summary>Writes the archive to its disk file, or into its parent, which is then saved.</summary>
 		public void Save()
 		{
