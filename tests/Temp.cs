@@ -13,6 +13,14 @@ namespace Tests
 			return path;
 		}
 
+		/// <summary>A fresh stand-in install, which the registry then points at; returns its root.</summary>
+		public static string Install()
+		{
+			string root = Folder();
+			Ui.Call(Type.GetType("InstallGenerator.Program, InstallGenerator"), "Main", (object)new string[] { root });
+			return root;
+		}
+
 		public static string File(string folder, string name, byte[] data)
 		{
 			string path = Path.Combine(folder, name);

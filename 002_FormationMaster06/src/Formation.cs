@@ -67,7 +67,7 @@ namespace FormationMaster06
             m_Roles[1] = ERole.Left_Wing_Back;
             m_Roles[2] = ERole.Left_Central_Back;
             m_Roles[3] = ERole.Right_Central_Back;
-            m_Roles[4] = ERole.Left_Wing_Back;
+            m_Roles[4] = ERole.Right_Wing_Back;
             m_Roles[5] = ERole.Left_Midfielder;
             m_Roles[6] = ERole.Left_Central_Midfielder;
             m_Roles[7] = ERole.Right_Central_Midfielder;
