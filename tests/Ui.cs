@@ -130,15 +130,20 @@ namespace Tests
 			return delegate(Form f) { Find<Button>(f, text).PerformClick(); };
 		}
 
-		/// <summary>An answer to an open or save file dialog: gives it the path and closes it with OK.</summary>
-		public static Action<Form> FileName(string path)
+		/// <summary>An answer to a file or folder dialog: gives it the paths and closes it with OK.</summary>
+		public static Action<Form> FileName(params string[] paths)
 		{
 			return delegate(Form f)
 			{
-				FileDialog dialog = Get<FileDialog>(f, "owner");
-				dialog.FileName = path;
-				// Else the dialog's own closing handler turns the result into Cancel.
-				Set(dialog, "disable_form_closed_event", true);
+				CommonDialog dialog = Get<CommonDialog>(f, "owner");
+				if (dialog is FolderBrowserDialog)
+					((FolderBrowserDialog)dialog).SelectedPath = paths[0];
+				else
+				{
+					Set(dialog, "fileNames", paths);
+					// Else the dialog's own closing handler turns the result into Cancel.
+					Set(dialog, "disable_form_closed_event", true);
+				}
 				f.DialogResult = DialogResult.OK;
 			};
 		}

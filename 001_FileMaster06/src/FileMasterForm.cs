@@ -1869,7 +1869,7 @@ namespace FileMaster06
 
 		private void menuHelpFile_Click(object sender, System.EventArgs e)
 		{
-			Help.ShowHelp(this, "FileMaster06.htm");
+			Help.ShowHelp(this, Path.Combine(m_LaunchDir, "FileMaster06.htm"));
 		}
 
 		private void menuCut_Click(object sender, System.EventArgs e)
