@@ -70,23 +70,6 @@ namespace Tests
 				item.Selected = names.Contains(item.Text);
 		}
 
-		/// <summary>A program that writes its argument and folder to a file, standing for the user's editor.</summary>
-		static string Recorder(string output)
-		{
-			string script = Path.Combine(Temp.Folder(), "record.sh");
-			File.WriteAllText(script, "#!/bin/sh\necho \"$PWD/$1\" > " + output + "\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-			return script;
-		}
-
-		static string WaitFor(string path)
-		{
-			for (int i = 0; i < 100 && !File.Exists(path); i++)
-				System.Threading.Thread.Sleep(50);
-			System.Threading.Thread.Sleep(100);
-			return File.ReadAllText(path).Trim();
-		}
-
 		[Fact]
 		public void BrowsesFoldersArchivesAndNestedArchivesAndSortsTheLists()
 		{
@@ -229,7 +212,7 @@ namespace Tests
 		public void SearchesFoldersAndArchivesAndOpensAHit()
 		{
 			string output = Path.Combine(Temp.Folder(), "opened.txt");
-			File.WriteAllText(Path.Combine(m_Form.LaunchDir, "Editors.xml"), "<Editors><Edit><Extension>.fsh</Extension><Editor>" + Recorder(output) + "</Editor></Edit></Editors>");
+			File.WriteAllText(Path.Combine(m_Form.LaunchDir, "Editors.xml"), "<Editors><Edit><Extension>.fsh</Extension><Editor>" + Temp.Recorder(output) + "</Editor></Edit></Editors>");
 			m_Form.LoadEditors();
 			string[] hits = null;
 			Ui.Run(() => Ui.Click(m_Form, "menuSearch_Click"), delegate(Form search)
@@ -246,7 +229,7 @@ namespace Tests
 			});
 
 			Assert.Equal(new[] { "ball.fsh", "pitch.fsh" }, hits.Select(Path.GetFileName).OrderBy(s => s));
-			Assert.Equal(Path.Combine(m_Form.ExportFolder, "pitch.fsh"), WaitFor(output));
+			Assert.Equal(Path.Combine(m_Form.ExportFolder, "pitch.fsh"), Temp.WaitFor(output));
 			Assert.True(File.Exists(Path.Combine(m_Form.ExportFolder, "pitch.fsh")));
 		}
 
@@ -261,7 +244,7 @@ namespace Tests
 				Ui.Get<TextBox>(options, "textExport").Text = export;
 				Ui.Get<CheckBox>(options, "checkCompress").Checked = false;
 				Ui.Get<TextBox>(options, "textExtension").Text = ".dat";
-				Ui.Get<TextBox>(options, "textEditor").Text = Recorder(output);
+				Ui.Get<TextBox>(options, "textEditor").Text = Temp.Recorder(output);
 				Ui.Click(options, "buttonAdd_Click");
 				Ui.Press("OK")(options);
 			});
@@ -271,7 +254,7 @@ namespace Tests
 			Open();
 			Select(Dir, "config.dat");
 			Ui.Click(m_Form, "listDir_DoubleClick");
-			Assert.Equal(Path.Combine(m_Root, "config.dat"), WaitFor(output).Replace("\\", "/").Replace("//", "/"));
+			Assert.Equal(Path.Combine(m_Root, "config.dat"), Temp.WaitFor(output).Replace("\\", "/").Replace("//", "/"));
 		}
 
 		[Fact]
@@ -307,10 +290,10 @@ namespace Tests
 		public void HelpOpensThePageInTheViewer()
 		{
 			string output = Path.Combine(Temp.Folder(), "help.txt");
-			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Recorder(output));
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Temp.Recorder(output));
 			Ui.Click(m_Form, "menuHelpFile_Click");
 			Ui.Click(m_Form, "menuAbout_Click");
-			Assert.EndsWith("FileMaster06.htm", WaitFor(output));
+			Assert.EndsWith("FileMaster06.htm", Temp.WaitFor(output));
 			Assert.True(File.Exists(Path.Combine(m_Form.LaunchDir, "FileMaster06.htm")));
 		}
 	}

@@ -21,6 +21,23 @@ namespace Tests
 			return root;
 		}
 
+		/// <summary>A program that writes its argument and folder to a file, standing for the user's editor.</summary>
+		public static string Recorder(string output)
+		{
+			string script = Path.Combine(Folder(), "record.sh");
+			System.IO.File.WriteAllText(script, "#!/bin/sh\necho \"$PWD/$1\" > " + output + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+			return script;
+		}
+
+		public static string WaitFor(string path)
+		{
+			for (int i = 0; i < 100 && !System.IO.File.Exists(path); i++)
+				System.Threading.Thread.Sleep(50);
+			System.Threading.Thread.Sleep(100);
+			return System.IO.File.ReadAllText(path).Trim();
+		}
+
 		public static string File(string folder, string name, byte[] data)
 		{
 			string path = Path.Combine(folder, name);

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using FifaFileLibrary;
+using Microsoft.Win32;
 
 namespace FreeKickMaster
 {
@@ -127,6 +129,25 @@ namespace FreeKickMaster
 		private System.Windows.Forms.NumericUpDown numericMovementX;
 		private System.Windows.Forms.NumericUpDown numericMovementY;
 		private System.Resources.ResourceManager resources;
+
+		public FreeKickForm()
+		{
+			InitializeComponent();
+			// ToField reads the player icons from this field; InitializeComponent fills only a local.
+			resources = new System.Resources.ResourceManager(typeof(FreeKickForm));
+
+			// A trailing backslash is trimmed, as every path below appends one.
+			RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\EA SPORTS\FIFA 06");
+			if (rk != null)
+				m_InstallDir = (string)rk.GetValue("Install Dir");
+			if (m_InstallDir != null && m_InstallDir.EndsWith("\\"))
+				m_InstallDir = m_InstallDir.Substring(0, m_InstallDir.Length - 1);
+
+			m_LaunchDir = Environment.CurrentDirectory;
+			m_ExportFolder = m_LaunchDir;
+			EnableMenus(false);
+			EnablePanels(false);
+		}
 
 		protected override void Dispose( bool disposing )
 		{

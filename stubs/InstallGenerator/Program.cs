@@ -26,6 +26,7 @@ namespace InstallGenerator
 
 			WriteArchives(root, data);
 			WriteFormations(data);
+			WriteSetplays(data);
 
 			new FatFile(Path.Combine(data, "fifa.fat")).RegenerateAndSave();
 			Directory.Delete(m_Scratch, true);
@@ -63,6 +64,58 @@ namespace InstallGenerator
 			WriteBig(Path.Combine(root, "config.dat"),
 				"config.ini", Text("language=eng\nresolution=800x600\n"), false,
 				"controls.ini", Text("pass=A\nshoot=B\n"), false);
+		}
+
+		/// <summary>Set plays: data\zdata_23.big holds setplays.big, which holds a corner, a direct and an indirect free kick.</summary>
+		static void WriteSetplays(string data)
+		{
+			int[] kicker = { 0, 10, 0, 0, 20 };
+			byte[] corner = Fks(0, 7, 330, 535,
+				new object[] { 2, 96, 330, 535, kicker },
+				new object[] { 6, 0, 40, 480, new int[] { 0, 30, -20, 50, -40 }, new int[] { 1, 0, 0, 10, 0 } },
+				new object[] { 7, 128, -35, 540, new int[] { 1, 10, 0 } },
+				new object[] { 6, 0, -60, 470, new int[] { 0, 80, 20, 120, 30, 150, 40 } });
+			byte[] direct = Fks(1, 3, 0, 300,
+				new object[] { 2, 64, 0, 300, kicker },
+				new object[] { 1, 192, 0, 390, new int[] { 1, 0, 0 }, new int[] { 1, 0, 0 }, new int[] { 1, 0, 0 }, new int[] { 1, 0, 0 } },
+				new object[] { 6, 0, 80, 460, new int[] { 0, -40, 30, -60, 50 } });
+			byte[] indirect = Fks(2, 5, -120, 380,
+				new object[] { 2, 32, -120, 380, new int[] { 0, 20, 10 } },
+				new object[] { 1, 160, -90, 460, new int[] { 1, 0, 0 }, new int[] { 1, 0, 0 } },
+				new object[] { 6, 0, 20, 490, new int[] { 0, -20, 20, -40, 30 }, new int[] { 1, 10, 10 } });
+			string setplays = WriteBig(Scratch("setplays.big"),
+				"corner_1.FKS", corner, false,
+				"direct_1.FKS", direct, false,
+				"indirect_1.FKS", indirect, false);
+			WriteBig(Path.Combine(data, "zdata_23.big"),
+				"setplays.big", File.ReadAllBytes(setplays), false,
+				"setplays.ini", Text("count=3\n"), true);
+		}
+
+		/// <summary>
+		/// A set play file in the layout that FreeKickMaster's Setplay documents. Each standing is its
+		/// action, angle, x and y, then its players; each player is its team, then its movements' x and y.
+		/// </summary>
+		static byte[] Fks(int action, int scheme, int ballX, int ballY, params object[][] standings)
+		{
+			MemoryStream stream = new MemoryStream();
+			BinaryWriter writer = new BinaryWriter(stream);
+			foreach (int value in new int[] { action, scheme, 1, ballX, ballY, 0, 0, standings.Length })
+				writer.Write(value);
+			foreach (object[] standing in standings)
+			{
+				foreach (int value in new int[] { (int)standing[0], 0, (int)standing[1], 0, (int)standing[2], (int)standing[3], 0, 0, standing.Length - 4 })
+					writer.Write(value);
+				for (int p = 4; p < standing.Length; p++)
+				{
+					int[] player = (int[])standing[p];
+					foreach (int value in new int[] { player[0], 1, 0, 0, (player.Length - 1) / 2 })
+						writer.Write(value);
+					for (int m = 1; m < player.Length; m++)
+						writer.Write(player[m]);
+				}
+			}
+			return stream.ToArray();
 		}
 
 		/// <summary>A formation database: its table 9 holds formations with gaps in their ids.</summary>
