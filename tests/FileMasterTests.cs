@@ -217,20 +217,20 @@ namespace Tests
 			string[] hits = null;
 			Ui.Run(() => Ui.Click(m_Form, "menuSearch_Click"), delegate(Form search)
 			{
-				Ui.Get<TextBox>(search, "textFilename").Text = "*.fsh";
+				Ui.Get<TextBox>(search, "textFilename").Text = "stats.*";
 				Ui.Get<RadioButton>(search, "radioFileAndBig").Checked = true;
 				Ui.Get<CheckBox>(search, "checkSubdir").Checked = true;
 				Ui.Click(search, "buttonStart_Click");
 				ListView found = Ui.Get<ListView>(search, "listFound");
 				hits = Texts(found, 0);
-				found.Items.Cast<ListViewItem>().First(i => i.Text.EndsWith("pitch.fsh")).Selected = true;
+				found.Items.Cast<ListViewItem>().First(i => i.Text.EndsWith("stats.fsh")).Selected = true;
 				Ui.Click(search, "listFound_DoubleClick");
 				search.DialogResult = DialogResult.Cancel;
 			});
 
-			Assert.Equal(new[] { "ball.fsh", "pitch.fsh" }, hits.Select(Path.GetFileName).OrderBy(s => s));
-			Assert.Equal(Path.Combine(m_Form.ExportFolder, "pitch.fsh"), Temp.WaitFor(output));
-			Assert.True(File.Exists(Path.Combine(m_Form.ExportFolder, "pitch.fsh")));
+			Assert.Equal(new[] { "stats.bh", "stats.big", "stats.fsh", "stats.o" }, hits.Select(Path.GetFileName).OrderBy(s => s));
+			Assert.Equal(Path.Combine(m_Form.ExportFolder, "stats.fsh"), Temp.WaitFor(output));
+			Assert.True(File.Exists(Path.Combine(m_Form.ExportFolder, "stats.fsh")));
 		}
 
 		[Fact]

@@ -297,6 +297,12 @@ namespace TVMaster06
 			this.checkTV.TabIndex = 0;
 			this.checkTV.Text = "TV Logo";
 			this.checkTV.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkFixtures.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkFormation.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkLineup.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkStats.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkSubstitution.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkTrophy.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
 			// 
 			// mainMenu
 			// 
@@ -515,8 +521,8 @@ namespace TVMaster06
 
 
 		/// <summary>
-		/// The Install button stays enabled while any box is checked. Only the TV box's change
-		/// event calls this method.
+		/// The Install button stays enabled while any box is checked. Every box's change event
+		/// calls this method.
 		/// </summary>
 		private void UpdateCheck()
 		{

@@ -27,6 +27,7 @@ namespace InstallGenerator
 			WriteArchives(root, data);
 			WriteFormations(data);
 			WriteSetplays(data);
+			WriteTv(data);
 
 			new FatFile(Path.Combine(data, "fifa.fat")).RegenerateAndSave();
 			Directory.Delete(m_Scratch, true);
@@ -64,6 +65,20 @@ namespace InstallGenerator
 			WriteBig(Path.Combine(root, "config.dat"),
 				"config.ini", Text("language=eng\nresolution=800x600\n"), false,
 				"controls.ini", Text("pass=A\nshoot=B\n"), false);
+		}
+
+		/// <summary>The TV logo in data\zdata_26.big, and the six popup archives of data\gui\popups.</summary>
+		static void WriteTv(string data)
+		{
+			WriteBig(Path.Combine(data, "zdata_26.big"),
+				"to23_s.fsh", Fsh(64, 32), true,
+				"tv.ini", Text("channel=23\n"), false);
+			string popups = Path.Combine(data, "gui", "popups");
+			Directory.CreateDirectory(popups);
+			foreach (string name in new string[] { "fixture", "formatio", "lineup", "stats", "substitu", "trophy" })
+				WriteBig(Path.Combine(popups, name + ".big"),
+					name + ".fsh", Fsh(32, 16), true,
+					name + ".o", Model(name), false);
 		}
 
 		/// <summary>Set plays: data\zdata_23.big holds setplays.big, which holds a corner, a direct and an indirect free kick.</summary>
