@@ -15,6 +15,8 @@ namespace Tests
 	static class Ui
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+		/// <summary>How many Runs are under way; a Click outside any is watched for dialogs too.</summary>
+		static int s_Depth;
 
 		/// <summary>
 		/// Runs the handler; each answer is applied, in order, to the next modal dialog that opens meanwhile.
@@ -22,6 +24,7 @@ namespace Tests
 		/// </summary>
 		public static void Run(Action handler, params Action<Form>[] answers)
 		{
+			s_Depth++;
 			ArrayList handled = new ArrayList();
 			int next = 0;
 			Exception failure = null;
@@ -77,6 +80,7 @@ namespace Tests
 			{
 				done = true;
 				watcher.Join();
+				s_Depth--;
 			}
 			if (failure != null)
 				throw failure;
@@ -93,14 +97,18 @@ namespace Tests
 			}
 			catch (TargetInvocationException e)
 			{
-				throw e.InnerException;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
 			}
 		}
 
-		/// <summary>Calls a Click or other EventHandler-shaped handler.</summary>
+		/// <summary>Calls a Click or other EventHandler-shaped handler; outside a Run, no dialog may open.</summary>
 		public static void Click(object form, string handler)
 		{
-			Call(form, handler, null, EventArgs.Empty);
+			if (s_Depth > 0)
+				Call(form, handler, null, EventArgs.Empty);
+			else
+				Run(() => Call(form, handler, null, EventArgs.Empty));
 		}
 
 		public static T Get<T>(object target, string field)

@@ -1699,7 +1699,12 @@ namespace TournamentMaster
         private void SaveFile ()
         {
             // Sorting comes first so every table below is produced in the sorted tournament order.
+            // The combo's items follow m_Tournaments by index, so they are relisted in that order.
+            Tournament current = m_CurrentTournament;
             m_Season.SortTournaments();
+            for (int i = 0; i < m_Season.m_NTournaments; i++)
+                comboTournament.Items[i] = m_Season.m_Tournaments[i].ToString();
+            comboTournament.SelectedIndex = Array.IndexOf(m_Season.m_Tournaments, current);
 
             m_Season.ProduceRtsgTable(m_FifaDbFile.Table[33]);
             m_Season.ProduceTeamLookupTable(m_FifaDbFile.Table[32]);
@@ -2135,6 +2140,8 @@ namespace TournamentMaster
         private void comboTournament_SelectedIndexChanged (object sender, System.EventArgs e)
         {
             int index = comboTournament.SelectedIndex;
+            // Removing the selected item (RenameTournament) raises the event with no selection.
+            if (index < 0) return;
             m_CurrentTournament = m_Season.m_Tournaments [index];
             TournamentToPanel (m_CurrentTournament);
             // Switching tournament always resets the editor to its first stage and first group.
@@ -3456,9 +3463,9 @@ namespace TournamentMaster
         {
             Squad sf = fromGroup.m_Squads[fs];
             Squad st = toGroup.m_Squads[ts];
-            st.MoveFromRtsg = sf.m_Rtsg;
+            st.MoveFromRtsg = new Rtsg(sf.m_Rtsg.RtsgId);
             st.QualifyFromRtsg.RtsgId = -1;
-            sf.MoveToRtsg = st.m_Rtsg;
+            sf.MoveToRtsg = new Rtsg(st.m_Rtsg.RtsgId);
         }
 
         private void CreateWC2006Qualification()

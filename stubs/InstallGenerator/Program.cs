@@ -2,6 +2,7 @@
 // It writes a small install into the given folder, with the library's own writers, and points the
 // registry value that the programs read ("Install Dir") at it.
 using System;
+using System.Collections;
 using System.IO;
 using System.Text;
 using FifaFileLibrary;
@@ -28,6 +29,7 @@ namespace InstallGenerator
 			WriteFormations(data);
 			WriteSetplays(data);
 			WriteTv(data);
+			WriteDatabases(data);
 
 			new FatFile(Path.Combine(data, "fifa.fat")).RegenerateAndSave();
 			Directory.Delete(m_Scratch, true);
@@ -65,6 +67,144 @@ namespace InstallGenerator
 			WriteBig(Path.Combine(root, "config.dat"),
 				"config.ini", Text("language=eng\nresolution=800x600\n"), false,
 				"controls.ini", Text("pass=A\nshoot=B\n"), false);
+		}
+
+		/// <summary>
+		/// The main database (data\cmn\fifa.db) and the language one (data\cmn\fe\fifa.db): a season of a
+		/// league with two divisions' worth of teams, a cup with a final, semifinals and a group stage, a
+		/// second league, their regions, stadiums, countries, nations, sponsors, players and names.
+		/// </summary>
+		static void WriteDatabases(string data)
+		{
+			string cmn = Path.Combine(data, "cmn");
+			Directory.CreateDirectory(Path.Combine(cmn, "fe"));
+			Table[] tables = new Table[39];
+			for (int t = 0; t < tables.Length; t++)
+				tables[t] = MakeTable("table" + t, new string[] { "id:key:0:255" });
+			string[] teamNames = { "Redhill", "Bluebury", "Greenford", "Whitecliff", "Blackmoor", "Goldport", "Silverton", "Ironbridge" };
+			object[][] teams = new object[teamNames.Length][];
+			for (int i = 0; i < teams.Length; i++)
+				teams[i] = new object[] { 101 + i, teamNames[i] };
+			tables[0] = MakeTable("teams", new string[] { "teamid:key:0:200000", "teamname:string:24" }, teams);
+			tables[3] = MakeTable("leagues", new string[] { "leagueid:key:0:9999", "leaguename:string:24", "level:int:0:15", "countryid:int:0:16383" },
+				new object[] { 1, "Premier League", 1, 1 }, new object[] { 3, "Second Division", 2, 1 }, new object[] { 4, "Costa League", 1, 2 });
+			tables[8] = MakeTable("stadiums", new string[] { "stadiumid:key:0:255", "stadiumname:string:24" },
+				new object[] { 1, "North Park" }, new object[] { 2, "River Ground" }, new object[] { 5, "Central Arena" });
+			tables[10] = MakeTable("leagueteamlinks", new string[] { "leagueid:key:0:9999", "teamid:key:0:200000" },
+				new object[] { 1, 101 }, new object[] { 1, 102 }, new object[] { 1, 103 }, new object[] { 1, 104 },
+				new object[] { 3, 105 }, new object[] { 3, 106 }, new object[] { 3, 107 }, new object[] { 4, 108 });
+			tables[12] = MakeTable("players", new string[] { "playerid:key:0:500000", "firstname:string:16", "surname:string:16" },
+				new object[] { 1001, "Alan", "Archer" }, new object[] { 1002, "Bruno", "Baker" }, new object[] { 1003, "Carl", "Cole" },
+				new object[] { 1004, "Dario", "Dunn" }, new object[] { 1005, "Erik", "Ellis" });
+			tables[14] = MakeTable("countries", new string[] { "countryid:key:0:255", "countryname:string:24", "continent:int:0:7" },
+				new object[] { 1, "Northland", 1 }, new object[] { 2, "Southland", 1 }, new object[] { 3, "Eastland", 2 });
+			tables[24] = MakeTable("sponsors", Fields("sponsorlink:key:0:1023", "int", 11, "0:1000000"),
+				new object[] { 0, 1, 100, 50, 2000, 1, 300, 400, 1, 500, 600, 0 },
+				new object[] { 1, 0, 200, 60, 3000, 0, 350, 450, 1, 550, 650, 1 },
+				new object[] { 2, 1, 150, 70, 2500, 1, 320, 420, 2, 520, 620, 2 });
+			tables[27] = MakeTable("finalstadiums", new string[] { "asset:key:1:50", "stadiumid:int:0:255" }, new object[] { 2, 5 });
+			tables[31] = MakeTable("nations", new string[] { "nationid:key:0:16383", "countryid:int:0:255" },
+				new object[] { 1001, 1 }, new object[] { 1002, 2 }, new object[] { 1003, 3 });
+
+			// Rtsg: tournament << 20 | turn << 16 | group << 8 | squad. Tournament 1 is a league,
+			// 2 a cup (turn 0 final, turn 1 semifinals, turn 2 groups), 3 another league.
+			object[][] groups = {
+				Stage(Rtsg(1, 0, 0, 0), 1, 1001, 1, 0, 2), Stage(Rtsg(2, 0, 0, 0), 2, 1001, 0, 0, 1),
+				Stage(Rtsg(2, 1, 0, 0), 2, 1001, 0, 2, 2), Stage(Rtsg(2, 1, 1, 0), 2, 1001, 0, 2, 2),
+				Stage(Rtsg(2, 2, 0, 0), 2, 1001, 0, 3, 2), Stage(Rtsg(2, 2, 1, 0), 2, 1001, 0, 3, 2),
+				Stage(Rtsg(3, 0, 0, 0), 3, 1002, 1, 0, 2) };
+			tables[33] = MakeTable("leagueresults", Fields("rtsg:key:0:268435455", "int", 25, "0:16383"), groups);
+			object[][] squads = {
+				Link(Rtsg(1, 0, 0, 0), 101), Link(Rtsg(1, 0, 0, 1), 102), Link(Rtsg(1, 0, 0, 2), 103), Link(Rtsg(1, 0, 0, 3), 104),
+				Link(Rtsg(2, 0, 0, 0), -1, Rtsg(2, 1, 0, 0)), Link(Rtsg(2, 0, 0, 1), -1, Rtsg(2, 1, 1, 0)),
+				Link(Rtsg(2, 1, 0, 0), -1, Rtsg(2, 2, 0, 0)), Link(Rtsg(2, 1, 0, 1), -1, Rtsg(2, 2, 1, 1)),
+				Link(Rtsg(2, 1, 1, 0), -1, Rtsg(2, 2, 1, 0)), Link(Rtsg(2, 1, 1, 1), -1, Rtsg(2, 2, 0, 1)),
+				Link(Rtsg(2, 2, 0, 0), 101), Link(Rtsg(2, 2, 0, 1), 103), Link(Rtsg(2, 2, 0, 2), 105), Link(Rtsg(2, 2, 0, 3), 107),
+				Link(Rtsg(2, 2, 1, 0), 102), Link(Rtsg(2, 2, 1, 1), 104), Link(Rtsg(2, 2, 1, 2), 106), Link(Rtsg(2, 2, 1, 3), 108),
+				Link(Rtsg(3, 0, 0, 0), 105), Link(Rtsg(3, 0, 0, 1), 106), Link(Rtsg(3, 0, 0, 2), 107) };
+			// A slot that moves from another is that slot's move-to, both ways.
+			foreach (object[] target in squads)
+				foreach (object[] source in squads)
+					if ((int)target[4] == -1 && (int)source[0] == (int)target[2])
+						source[3] = target[0];
+			tables[32] = MakeTable("leaguerequirements", Fields("rtsg:key:0:268435455", "int", 12, "-1:268435455"), squads);
+			tables[37] = MakeTable("rtsg", new string[] { "regionid:key:0:15", "countryid:key:0:16383", "rtsg:key:0:268435455" },
+				new object[] { 0, 1001, Rtsg(1, 0, 0, 0) }, new object[] { 0, 1001, Rtsg(2, 0, 0, 0) }, new object[] { 1, 1002, Rtsg(3, 0, 0, 0) });
+			tables[38] = MakeTable("regions", Fields("regionid:key:0:15", "int", 5, "-1:1000"),
+				new object[] { 0, 1, 2, 3, 4, 5 }, new object[] { 1, 1, 2, 3, 4, 5 });
+			string main = Path.Combine(cmn, "fifa.db");
+			new DbFile(main, tables).Save(main);
+
+			ArrayList strings = new ArrayList();
+			strings.Add(new object[] { 1, "Yes" });
+			string[] sponsors = { "Fizz Cola", "Boot Co", "Net Bank" };
+			for (int i = 0; i < sponsors.Length; i++)
+				strings.Add(new object[] { 11000 + i, sponsors[i] });
+			for (int i = 0; i < sponsors.Length; i++)
+				strings.Add(new object[] { 11100 + i, sponsors[i] + " sponsors football" });
+			string[][] tournaments = { new string[] { "Premier", "Premier League", "North", "Northland" },
+				new string[] { "Cup", "Northland Cup", "North", "Northland" }, new string[] { "Costa", "Costa League", "South", "Southland" } };
+			for (int asset = 1; asset <= 3; asset++)
+				for (int kind = 2; kind <= 5; kind++)
+					strings.Add(new object[] { FifaUtil.TournamentStringBase + asset * 10 + kind, tournaments[asset - 1][kind - 2] });
+			strings.Add(new object[] { FifaUtil.StadiumStringBase + 12, "North Park" });
+			strings.Add(new object[] { FifaUtil.StadiumStringBase + 52, "Central Arena" });
+			for (int i = 0; i < teamNames.Length; i++)
+				strings.Add(new object[] { FifaUtil.TeamStringBase + (101 + i) * 10 + 2, teamNames[i] });
+			Table[] language = { MakeTable("language", new string[] { "stringid:key:0:40000000", "text:string:40" }, (object[][])strings.ToArray(typeof(object[]))) };
+			string lang = Path.Combine(cmn, "fe", "fifa.db");
+			new DbFile(lang, language).Save(lang);
+		}
+
+		static int Rtsg(int tournament, int turn, int group, int squad)
+		{
+			return (tournament << 20) | (turn << 16) | (group << 8) | squad;
+		}
+
+		/// <summary>A group's row: its tournament's asset, country and league flag, then its stage's dates and games.</summary>
+		static object[] Stage(int rtsg, int asset, int country, int isLeague, int stage, int games)
+		{
+			return new object[] { rtsg, asset, country, isLeague, 0, 8, 1, 1, 5, 3, 0, 0, 3, 0, 0, 7, 4, stage, 0, 0, 3, 5, 1, 1, games, 1 };
+		}
+
+		/// <summary>A squad's row: its team, or -1 and the slot it moves from.</summary>
+		static object[] Link(int rtsg, int team, int moveFrom = -1)
+		{
+			int from = moveFrom == -1 ? rtsg : moveFrom;
+			return new object[] { rtsg, team, from, rtsg, moveFrom == -1 ? rtsg : -1, 0, 0, 0, 0, 0, 0, 0, 0 };
+		}
+
+		/// <summary>A key field, then count fields of one kind and range named name0, name1, ...</summary>
+		static string[] Fields(string key, string kind, int count, string range)
+		{
+			string[] fields = new string[count + 1];
+			fields[0] = key;
+			for (int i = 0; i < count; i++)
+				fields[i + 1] = kind + i + ":" + kind + ":" + range;
+			return fields;
+		}
+
+		/// <summary>A table of these fields and rows, each row its values in field order.</summary>
+		static Table MakeTable(string name, string[] fields, params object[][] rows)
+		{
+			TableDescriptor descriptor = new TableDescriptor(fields);
+			Record[] records = new Record[rows.Length];
+			for (int r = 0; r < rows.Length; r++)
+			{
+				records[r] = new Record(descriptor);
+				int keys = 0, ints = 0, strings = 0;
+				for (int f = 0; f < fields.Length; f++)
+				{
+					string kind = fields[f].Split(':')[1];
+					if (kind == "key")
+						records[r].KeyField[keys++] = (int)rows[r][f];
+					else if (kind == "string")
+						records[r].StringField[strings++] = (string)rows[r][f];
+					else
+						records[r].IntField[ints++] = (int)rows[r][f];
+				}
+			}
+			return new Table(name, descriptor, records);
 		}
 
 		/// <summary>The TV logo in data\zdata_26.big, and the six popup archives of data\gui\popups.</summary>
