@@ -245,6 +245,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RelinkingAWizardSlotLeavesItsSourceSquadsOwnId()
+		{
+			Ui.Run(() => Ui.Click(m_Form, "menuWizard_Click"), delegate(Form f)
+			{
+				Ui.Get<ComboBox>(f, "comboStructure").SelectedIndex = 1;
+				Ui.Press("OK")(f);
+			}, Rename("Knockout"));
+			Tournament made = m_Form.m_CurrentTournament;
+			Squad semiWinner = made.m_Turns[1].m_Groups[0].m_Squads[0];
+			int ownId = semiWinner.m_Rtsg.RtsgId;
+			Stage(0);
+			Ui.Run(() => Ui.Call(m_Form, "buttonTeam_Click", Ui.Get<Button[]>(m_Form, "buttonTeam")[0], EventArgs.Empty), delegate(Form f)
+			{
+				ListBox list = Ui.Get<ListBox>(f, "listSquads");
+				list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith("Knockout") && t.Contains("Looser"));
+				Ui.Press("OK")(f);
+			});
+			Assert.Equal(ownId, semiWinner.m_Rtsg.RtsgId);
+			Assert.Same(semiWinner, Season.SearchSquad(semiWinner.m_Rtsg));
+		}
+
+		[Fact]
 		public void TheWizardRefusesGroupsThatDoNotFitTheKnockout()
 		{
 			Ui.Run(() => Ui.Click(m_Form, "menuWizard_Click"), delegate(Form f)
