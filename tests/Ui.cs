@@ -16,7 +16,7 @@ namespace Tests
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 		/// <summary>How many Runs are under way; a Click outside any is watched for dialogs too.</summary>
-		static int s_Depth;
+		static volatile int s_Depth;
 
 		/// <summary>
 		/// Runs the handler; each answer is applied, in order, to the next modal dialog that opens meanwhile.
@@ -24,8 +24,11 @@ namespace Tests
 		/// </summary>
 		public static void Run(Action handler, params Action<Form>[] answers)
 		{
-			s_Depth++;
+			int depth = ++s_Depth;
+			// The forms already open are not this Run's dialogs.
 			ArrayList handled = new ArrayList();
+			foreach (Form f in Application.OpenForms)
+				handled.Add(f);
 			int next = 0;
 			Exception failure = null;
 			bool done = false;
@@ -47,7 +50,8 @@ namespace Tests
 					}
 					foreach (Form f in open)
 					{
-						if (done || f == null || !f.IsHandleCreated || !f.Visible || !f.Modal || handled.Contains(f))
+						// A Run inside one of this Run's answers answers its own dialogs.
+						if (done || depth != s_Depth || f == null || !f.IsHandleCreated || !f.Visible || !f.Modal || handled.Contains(f))
 							continue;
 						handled.Add(f);
 						Action<Form> answer = next < answers.Length ? answers[next] : null;

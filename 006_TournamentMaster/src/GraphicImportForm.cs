@@ -267,6 +267,7 @@ namespace TournamentMaster
 			// 
 			this.menuImport.Index = 0;
 			this.menuImport.Text = "Import";
+			this.menuImport.Click += new System.EventHandler(this.menuImport_Click);
 			// 
 			// menuExport
 			// 
@@ -490,6 +491,11 @@ namespace TournamentMaster
 				SaveOptions();
 			}
 			folderBrowser.Dispose();
+		}
+
+		private void menuImport_Click(object sender, System.EventArgs e)
+		{
+			ImportFshFile();
 		}
 
 		private void menuExport_Click(object sender, System.EventArgs e)

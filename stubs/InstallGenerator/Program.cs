@@ -30,6 +30,7 @@ namespace InstallGenerator
 			WriteSetplays(data);
 			WriteTv(data);
 			WriteDatabases(data);
+			WriteGraphics(data);
 
 			new FatFile(Path.Combine(data, "fifa.fat")).RegenerateAndSave();
 			Directory.Delete(m_Scratch, true);
@@ -87,21 +88,21 @@ namespace InstallGenerator
 				teams[i] = new object[] { 101 + i, teamNames[i] };
 			tables[0] = MakeTable("teams", new string[] { "teamid:key:0:200000", "teamname:string:24" }, teams);
 			tables[3] = MakeTable("leagues", new string[] { "leagueid:key:0:9999", "leaguename:string:24", "level:int:0:15", "countryid:int:0:16383" },
-				new object[] { 1, "Premier League", 1, 1 }, new object[] { 3, "Second Division", 2, 1 }, new object[] { 4, "Costa League", 1, 2 });
+				new object[] { 1, "Premier League", 1, 1 }, new object[] { 5, "Second Division", 2, 1 }, new object[] { 6, "Southern League", 1, 2 });
 			tables[8] = MakeTable("stadiums", new string[] { "stadiumid:key:0:255", "stadiumname:string:24" },
 				new object[] { 1, "North Park" }, new object[] { 2, "River Ground" }, new object[] { 5, "Central Arena" });
 			tables[10] = MakeTable("leagueteamlinks", new string[] { "leagueid:key:0:9999", "teamid:key:0:200000" },
 				new object[] { 1, 101 }, new object[] { 1, 102 }, new object[] { 1, 103 }, new object[] { 1, 104 },
-				new object[] { 3, 105 }, new object[] { 3, 106 }, new object[] { 3, 107 }, new object[] { 4, 108 });
+				new object[] { 5, 105 }, new object[] { 5, 106 }, new object[] { 5, 107 }, new object[] { 6, 108 });
 			tables[12] = MakeTable("players", new string[] { "playerid:key:0:500000", "firstname:string:16", "surname:string:16" },
 				new object[] { 1001, "Alan", "Archer" }, new object[] { 1002, "Bruno", "Baker" }, new object[] { 1003, "Carl", "Cole" },
 				new object[] { 1004, "Dario", "Dunn" }, new object[] { 1005, "Erik", "Ellis" });
 			tables[14] = MakeTable("countries", new string[] { "countryid:key:0:255", "countryname:string:24", "continent:int:0:7" },
 				new object[] { 1, "Northland", 1 }, new object[] { 2, "Southland", 1 }, new object[] { 3, "Eastland", 2 });
 			tables[24] = MakeTable("sponsors", Fields("sponsorlink:key:0:1023", "int", 11, "0:1000000"),
-				new object[] { 0, 1, 100, 50, 2000, 1, 300, 400, 1, 500, 600, 0 },
-				new object[] { 1, 0, 200, 60, 3000, 0, 350, 450, 1, 550, 650, 1 },
-				new object[] { 2, 1, 150, 70, 2500, 1, 320, 420, 2, 520, 620, 2 });
+				new object[] { 0, 1, 100, 5, 2000, 1, 300, 400, 1, 500, 600, 0 },
+				new object[] { 1, 0, 200, 6, 3000, 0, 350, 450, 1, 550, 650, 1 },
+				new object[] { 2, 1, 150, 7, 2500, 1, 320, 420, 2, 520, 620, 2 });
 			tables[27] = MakeTable("finalstadiums", new string[] { "asset:key:1:50", "stadiumid:int:0:255" }, new object[] { 2, 5 });
 			tables[31] = MakeTable("nations", new string[] { "nationid:key:0:16383", "countryid:int:0:255" },
 				new object[] { 1001, 1 }, new object[] { 1002, 2 }, new object[] { 1003, 3 });
@@ -205,6 +206,28 @@ namespace InstallGenerator
 				}
 			}
 			return new Table(name, descriptor, records);
+		}
+
+		/// <summary>
+		/// Trophy, league logo, region, banner and sponsor graphics under data\gui: a few archives, the
+		/// rest missing so that Tournament Master makes them from its templates.
+		/// </summary>
+		static void WriteGraphics(string data)
+		{
+			string gui = Path.Combine(data, "gui");
+			string[] archives = { "assets/trophies/tr1", "lglogos/3", "elements/r2", "assets/banners/bg1001", "sponsors/spnsr0" };
+			foreach (string archive in archives)
+			{
+				string path = Path.Combine(gui, archive + ".big");
+				string name = Path.GetFileName(archive);
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
+				WriteBig(path,
+					name + ".apt", Text("apt " + name + "\n"), false,
+					name + ".const", Text("const " + name + "\n"), false,
+					name + ".o", Model(name), false,
+					name + ".fsh", Fsh(32, 32), true);
+			}
+			Directory.CreateDirectory(Path.Combine(gui, "assets", "banners"));
 		}
 
 		/// <summary>The TV logo in data\zdata_26.big, and the six popup archives of data\gui\popups.</summary>
