@@ -254,7 +254,7 @@ namespace Tests
 			Open();
 			Select(Dir, "config.dat");
 			Ui.Click(m_Form, "listDir_DoubleClick");
-			Assert.Equal(Path.Combine(m_Root, "config.dat"), Temp.WaitFor(output).Replace("\\", "/").Replace("//", "/"));
+			Assert.Equal(Path.Combine(m_Root, "config.dat"), Temp.WaitFor(output));
 		}
 
 		[Fact]
@@ -289,12 +289,7 @@ namespace Tests
 		[Fact]
 		public void HelpOpensThePageInTheViewer()
 		{
-			string output = Path.Combine(Temp.Folder(), "help.txt");
-			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Temp.Recorder(output));
-			Ui.Click(m_Form, "menuHelpFile_Click");
-			Ui.Click(m_Form, "menuAbout_Click");
-			Assert.EndsWith("FileMaster06.htm", Temp.WaitFor(output));
-			Assert.True(File.Exists(Path.Combine(m_Form.LaunchDir, "FileMaster06.htm")));
+			Temp.HelpOpens(m_Form, "FileMaster06.htm");
 		}
 	}
 }

@@ -214,12 +214,7 @@ namespace Tests
 		[Fact]
 		public void HelpAndAbout()
 		{
-			string output = Path.Combine(Temp.Folder(), "help.txt");
-			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Temp.Recorder(output));
-			Ui.Click(m_Form, "menuHelpFile_Click");
-			Ui.Click(m_Form, "menuAbout_Click");
-			Assert.EndsWith("FreeKickMaster06.htm", Temp.WaitFor(output));
-			Assert.True(File.Exists("FreeKickMaster06.htm"));
+			Temp.HelpOpens(m_Form, "FreeKickMaster06.htm");
 		}
 	}
 }

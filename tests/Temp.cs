@@ -21,11 +21,11 @@ namespace Tests
 			return root;
 		}
 
-		/// <summary>A program that writes its argument and folder to a file, standing for the user's editor.</summary>
+		/// <summary>A program that writes the full path of its argument to a file, standing for the user's editor.</summary>
 		public static string Recorder(string output)
 		{
 			string script = Path.Combine(Folder(), "record.sh");
-			System.IO.File.WriteAllText(script, "#!/bin/sh\necho \"$PWD/$1\" > " + output + "\n");
+			System.IO.File.WriteAllText(script, "#!/bin/sh\nreadlink -f \"$1\" > " + output + "\n");
 			System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
 			return script;
 		}
@@ -36,6 +36,18 @@ namespace Tests
 				System.Threading.Thread.Sleep(50);
 			System.Threading.Thread.Sleep(100);
 			return System.IO.File.ReadAllText(path).Trim();
+		}
+
+		/// <summary>Help shows the page, shipped beside the program, in the viewer; About shows its text.</summary>
+		public static void HelpOpens(object form, string page)
+		{
+			string output = Path.Combine(Folder(), "help.txt");
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Recorder(output));
+			Ui.Click(form, "menuHelpFile_Click");
+			Ui.Click(form, "menuAbout_Click");
+			string shown = WaitFor(output);
+			Xunit.Assert.EndsWith(page, shown);
+			Xunit.Assert.True(System.IO.File.Exists(shown));
 		}
 
 		public static string File(string folder, string name, byte[] data)

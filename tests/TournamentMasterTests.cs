@@ -336,12 +336,7 @@ namespace Tests
 		[Fact]
 		public void HelpAndAbout()
 		{
-			string output = Path.Combine(Temp.Folder(), "help.txt");
-			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Temp.Recorder(output));
-			Ui.Click(m_Form, "menuHelpFile_Click");
-			Ui.Click(m_Form, "menuAbout_Click");
-			Assert.EndsWith("TournamentMaster.htm", Temp.WaitFor(output));
-			Assert.True(File.Exists("TournamentMaster.htm"));
+			Temp.HelpOpens(m_Form, "TournamentMaster.htm");
 		}
 	}
 }
