@@ -23,7 +23,7 @@ namespace FifaFileLibrary
 
 		public FatFile(string fatPath)
 		{
-			m_Path = fatPath.Replace('\\', '/');
+			m_Path = Path.GetFullPath(fatPath.Replace('\\', '/'));
 			m_Folder = Path.GetDirectoryName(m_Path);
 			if (!File.Exists(m_Path))
 				return;
@@ -48,9 +48,10 @@ namespace FifaFileLibrary
 		/// <summary>Refreshes the record of the archive on disk that is, or holds, this archive; adds it when absent.</summary>
 		public void UpdateBig(FifaBigFile big)
 		{
-			string path = big.PhysicalName.Replace('\\', '/');
-			string name = path.StartsWith(m_Folder + "/", StringComparison.OrdinalIgnoreCase) ? path.Substring(m_Folder.Length + 1) : Path.GetFileName(path);
-			name = name.Replace('/', '\\');
+			string path = Path.GetFullPath(big.PhysicalName.Replace('\\', '/'));
+			string folder = m_Folder + Path.DirectorySeparatorChar;
+			string name = path.StartsWith(folder, StringComparison.OrdinalIgnoreCase) ? path.Substring(folder.Length) : Path.GetFileName(path);
+			name = name.Replace(Path.DirectorySeparatorChar, '\\');
 			int index = -1;
 			for (int i = 0; i < m_Names.Count; i++)
 				if (String.Compare((string)m_Names[i], name, true) == 0)
