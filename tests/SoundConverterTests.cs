@@ -8,7 +8,7 @@ namespace Tests
 	public class SoundConverterTests
 	{
 		/// <summary>The sx stand-in in stubs/sx, found upwards from the tests' folder.</summary>
-		static string Sx()
+		internal static string Sx()
 		{
 			for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
 				if (File.Exists(Path.Combine(dir, "stubs", "sx", "sx")))
@@ -27,7 +27,7 @@ namespace Tests
 		}
 
 		/// <summary>A 16-bit mono WAV of a rising ramp, long enough to take several data blocks.</summary>
-		static byte[] Wave(int frames)
+		internal static byte[] Wave(int frames)
 		{
 			MemoryStream stream = new MemoryStream();
 			BinaryWriter w = new BinaryWriter(stream);

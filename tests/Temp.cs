@@ -13,9 +13,13 @@ namespace Tests
 			return path;
 		}
 
-		/// <summary>A fresh stand-in install, which the registry then points at; returns its root.</summary>
+		/// <summary>A fresh stand-in install, which the registry then points at; returns its root. The sx stand-in, which makes its sounds, is put on PATH.</summary>
 		public static string Install()
 		{
+			string sx = Path.GetDirectoryName(SoundConverterTests.Sx());
+			string path = Environment.GetEnvironmentVariable("PATH");
+			if (!path.StartsWith(sx))
+				Environment.SetEnvironmentVariable("PATH", sx + ":" + path);
 			string root = Folder();
 			Ui.Call(Type.GetType("InstallGenerator.Program, InstallGenerator"), "Main", (object)new string[] { root });
 			return root;
@@ -39,11 +43,11 @@ namespace Tests
 		}
 
 		/// <summary>Help shows the page, shipped beside the program, in the viewer; About shows its text.</summary>
-		public static void HelpOpens(object form, string page)
+		public static void HelpOpens(object form, string page, string handler = "menuHelpFile_Click")
 		{
 			string output = Path.Combine(Folder(), "help.txt");
 			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Recorder(output));
-			Ui.Click(form, "menuHelpFile_Click");
+			Ui.Click(form, handler);
 			Ui.Click(form, "menuAbout_Click");
 			string shown = WaitFor(output);
 			Xunit.Assert.EndsWith(page, shown);

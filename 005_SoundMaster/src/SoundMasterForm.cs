@@ -1858,6 +1858,12 @@ namespace SoundMaster
 						sf.Dispose();
 						return true;
 					}
+					case 3:		// Songs
+					{
+						SaveSongs();
+						sf.Dispose();
+						return true;
+					}
 				}
 			}
 			if(mdr == DialogResult.No)
@@ -2723,6 +2729,7 @@ namespace SoundMaster
 					if(! replacing)
 					{
 						SetPlayerName(ch);
+						m_CommentaryHeaders.Add(ch);
 						listSpeech.Items.Add(ch);
 					}
 				}

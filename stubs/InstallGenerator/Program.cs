@@ -31,6 +31,7 @@ namespace InstallGenerator
 			WriteTv(data);
 			WriteDatabases(data);
 			WriteGraphics(data);
+			WriteAudio(data);
 
 			new FatFile(Path.Combine(data, "fifa.fat")).RegenerateAndSave();
 			Directory.Delete(m_Scratch, true);
@@ -242,6 +243,102 @@ namespace InstallGenerator
 				WriteBig(Path.Combine(popups, name + ".big"),
 					name + ".fsh", Fsh(32, 16), true,
 					name + ".o", Model(name), false);
+		}
+
+		/// <summary>
+		/// Sound Master's data\audio: chants.big with the chants, audio.big with chants.bin (the chant
+		/// references), songlist.bin and the English and Italian hdr archives, the dat archives beside it,
+		/// and two of the three listed songs. Every sound is a tone made into a stream by sx, on PATH.
+		/// </summary>
+		static void WriteAudio(string data)
+		{
+			string audio = Path.Combine(data, "audio");
+			Directory.CreateDirectory(audio);
+			byte[] low = Tone(220, 2000), mid = Tone(440, 3000), high = Tone(880, 1500);
+			WriteBig(Path.Combine(audio, "chants.big"),
+				"redhill.asf", low, false, "bluebury.asf", mid, false, "anthem.asf", high, false, "music.asf", mid, false);
+			// name, type (1 team, 2 region, 3 player, 4 league), id, event
+			object[][] references = {
+				new object[] { "redhill", 1, 101, 2 }, new object[] { "bluebury", 1, 102, 0 },
+				new object[] { "anthem", 2, 0, 14 }, new object[] { "bluebury", 2, 3, 7 },
+				new object[] { "redhill", 3, 1001, 13 }, new object[] { "anthem", 3, 1002, 13 },
+				new object[] { "music", 4, 1, 17 }, new object[] { "anthem", 4, 5, 17 } };
+			MemoryStream chants = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(chants);
+			foreach (object[] reference in references)
+			{
+				byte[] name = new byte[12];
+				Text((string)reference[0]).CopyTo(name, 0);
+				w.Write(name);
+				w.Write((int)reference[1]);
+				w.Write((int)reference[2]);
+				w.Write((int)reference[3]);
+			}
+			// 67 songs of four 32-byte fields: name and three information lines; the third song has no file
+			byte[] songs = new byte[67 * 4 * 32];
+			string[] songFields = { "song00", "Redhill Band", "Up The Hill", "2005", "song01", "Blue Notes", "Harbour", "2004", "song02", "Goldport", "Missing", "2003" };
+			for (int i = 0; i < songFields.Length; i++)
+				Text(songFields[i]).CopyTo(songs, i * 32);
+			File.WriteAllBytes(Path.Combine(audio, "song00.sng"), low);
+			File.WriteAllBytes(Path.Combine(audio, "song01.sng"), high);
+			// per language: speech name, player id (0: not a player's), samples
+			object[][][] speeches = {
+				new object[][] { new object[] { "pn1001", 1001, low, mid }, new object[] { "pn1002", 1002, mid, high, low },
+					new object[] { "pn2001", 2001, high, low }, new object[] { "ab1003", 1003, low, high }, new object[] { "goal", 0, mid, mid } },
+				new object[][] { new object[] { "pn1001", 1001, high, mid }, new object[] { "pn2002", 2002, low, low }, new object[] { "intro", 0, mid, high } } };
+			string[] languages = { "eng", "ita" };
+			ArrayList audioEntries = new ArrayList(new object[] { "chants.bin", chants.ToArray(), false, "songlist.bin", songs, true });
+			for (int l = 0; l < languages.Length; l++)
+			{
+				ArrayList hdrs = new ArrayList(), dats = new ArrayList();
+				foreach (object[] speech in speeches[l])
+				{
+					MemoryStream hdr = new MemoryStream(), dat = new MemoryStream();
+					BinaryWriter h = new BinaryWriter(hdr);
+					h.Write((int)speech[1]);
+					h.Write(speech.Length - 2);
+					for (int s = 2; s < speech.Length; s++)
+					{
+						h.Write((int)dat.Length);
+						h.Write(((byte[])speech[s]).Length);
+						dat.Write((byte[])speech[s], 0, ((byte[])speech[s]).Length);
+					}
+					hdrs.AddRange(new object[] { speech[0] + ".hdr", hdr.ToArray(), false });
+					dats.AddRange(new object[] { speech[0] + ".dat", dat.ToArray(), false });
+				}
+				string hdrBig = WriteBig(Scratch("hdr_" + languages[l] + ".big"), hdrs.ToArray());
+				WriteBig(Path.Combine(audio, "dat_" + languages[l] + ".big"), dats.ToArray());
+				audioEntries.AddRange(new object[] { "hdr_" + languages[l] + ".big", File.ReadAllBytes(hdrBig), false });
+			}
+			WriteBig(Path.Combine(audio, "audio.big"), audioEntries.ToArray());
+		}
+
+		/// <summary>A sound stream of a sine tone (8000 Hz, 16-bit mono), made from a WAV by sx.</summary>
+		static byte[] Tone(int frequency, int frames)
+		{
+			MemoryStream wave = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(wave);
+			w.Write(Text("RIFF"));
+			w.Write(36 + frames * 2);
+			w.Write(Text("WAVEfmt "));
+			w.Write(16);
+			w.Write((short)1);
+			w.Write((short)1);
+			w.Write(8000);
+			w.Write(16000);
+			w.Write((short)2);
+			w.Write((short)16);
+			w.Write(Text("data"));
+			w.Write(frames * 2);
+			for (int i = 0; i < frames; i++)
+				w.Write((short)(8000 * Math.Sin(2 * Math.PI * frequency * i / 8000)));
+			string name = "tone" + frequency;
+			File.WriteAllBytes(Scratch(name + ".wav"), wave.ToArray());
+			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("sx", "-sndstream " + name + ".wav -=" + name + ".asf");
+			start.WorkingDirectory = m_Scratch;
+			start.UseShellExecute = false;
+			System.Diagnostics.Process.Start(start).WaitForExit();
+			return File.ReadAllBytes(Scratch(name + ".asf"));
 		}
 
 		/// <summary>Set plays: data\zdata_23.big holds setplays.big, which holds a corner, a direct and an indirect free kick.</summary>
