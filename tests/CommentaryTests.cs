@@ -145,6 +145,7 @@ namespace Tests
 			Save();
 			Assert.Equal(SavedSamples("pn1002"), SavedSamples("pn1004"));
 			Assert.Equal(1004, BitConverter.ToInt32(HdrBig().GetArchivedFile("pn1004.hdr").GetData(), 0));
+			Assert.Equal(1002, BitConverter.ToInt32(HdrBig().GetArchivedFile("pn1002.hdr").GetData(), 0));
 
 			SelectSpeech("goal");
 			Ui.Click(m_Form, "menuClonePlayer_Click");

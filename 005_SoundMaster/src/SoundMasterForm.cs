@@ -3593,9 +3593,10 @@ namespace SoundMaster
 			m_CommentarySounds.Save(datName);
 			m_DatBig.ImportNewFile(datName, false);
 
-			// save in hdr
-			m_CommentaryHeader.PlayerId = n;
-			m_CommentaryHeader.Save(hdrName);
+			// save in hdr, from a copy so the source header keeps its own player id
+			CommentaryHeader cloneHeader = new CommentaryHeader(m_HdrBig.GetArchivedFile(m_CommentaryHeader.HdrFileName));
+			cloneHeader.PlayerId = n;
+			cloneHeader.Save(hdrName);
 			m_HdrBig.ImportNewFile(hdrName, false);
 
 			FifaFile hdrFile;
