@@ -68,11 +68,7 @@ namespace Tests
 		/// <summary>An audacity on PATH that, after a second, overwrites the file it opens with this one.</summary>
 		protected static void Audacity(string replacement)
 		{
-			string folder = Temp.Folder();
-			string script = Path.Combine(folder, "audacity");
-			File.WriteAllText(script, "#!/bin/sh\nsleep 1\ncp " + replacement + " \"$1\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-			Environment.SetEnvironmentVariable("PATH", folder + ":" + Environment.GetEnvironmentVariable("PATH"));
+			Temp.OnPath(Path.GetDirectoryName(Temp.Script("audacity", "sleep 1\ncp " + replacement + " \"$1\"\n")));
 		}
 
 		/// <summary>Lets the form handle messages until the edit in audacity is over.</summary>

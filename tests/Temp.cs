@@ -16,10 +16,7 @@ namespace Tests
 		/// <summary>A fresh stand-in install, which the registry then points at; returns its root. The sx stand-in, which makes its sounds, is put on PATH.</summary>
 		public static string Install()
 		{
-			string sx = Path.GetDirectoryName(SoundConverterTests.Sx());
-			string path = Environment.GetEnvironmentVariable("PATH");
-			if (!path.StartsWith(sx))
-				Environment.SetEnvironmentVariable("PATH", sx + ":" + path);
+			OnPath(Path.GetDirectoryName(SoundConverterTests.Sx()));
 			string root = Folder();
 			Ui.Call(Type.GetType("InstallGenerator.Program, InstallGenerator"), "Main", (object)new string[] { root });
 			return root;
@@ -28,10 +25,24 @@ namespace Tests
 		/// <summary>A program that writes the full path of its argument to a file, standing for the user's editor.</summary>
 		public static string Recorder(string output)
 		{
-			string script = Path.Combine(Folder(), "record.sh");
-			System.IO.File.WriteAllText(script, "#!/bin/sh\nreadlink -f \"$1\" > " + output + "\n");
+			return Script("record.sh", "readlink -f \"$1\" > " + output + "\n");
+		}
+
+		/// <summary>An executable shell script of that name and body, alone in a fresh folder.</summary>
+		public static string Script(string name, string body)
+		{
+			string script = Path.Combine(Folder(), name);
+			System.IO.File.WriteAllText(script, "#!/bin/sh\n" + body);
 			System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
 			return script;
+		}
+
+		/// <summary>Puts the folder first on PATH, for this process and the programs it starts.</summary>
+		public static void OnPath(string folder)
+		{
+			string path = Environment.GetEnvironmentVariable("PATH");
+			if (!path.StartsWith(folder + ":"))
+				Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
 		}
 
 		public static string WaitFor(string path)
