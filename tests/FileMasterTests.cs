@@ -157,8 +157,11 @@ namespace Tests
 			byte[] bh = File.ReadAllBytes(Path.Combine(m_Data, "zdata_01.bh"));
 			Open("data", "zdata_01.big", "kits.big");
 			Select(Big, "kits.ini");
+			int edited = Big.SelectedIndices[0];
+			// The click that ends the edit empties the selection first.
+			Select(Big);
 
-			Ui.Call(m_Form, "listBig_AfterLabelEdit", null, new LabelEditEventArgs(2, "teams.ini"));
+			Ui.Call(m_Form, "listBig_AfterLabelEdit", null, new LabelEditEventArgs(edited, "teams.ini"));
 
 			FifaBigFile outer = new FifaBigFile(Path.Combine(m_Data, "zdata_01.big"));
 			Assert.Equal(new[] { "kit_1.fsh", "kit_2.fsh", "teams.ini" }, new FifaBigFile(outer.GetArchivedFile("kits.big")).GetArchivedFileNames("*"));
@@ -217,6 +220,8 @@ namespace Tests
 			string[] hits = null;
 			Ui.Run(() => Ui.Click(m_Form, "menuSearch_Click"), delegate(Form search)
 			{
+				Ui.Click(search, "buttonStart_Click");
+				Assert.Empty(Ui.Get<ListView>(search, "listFound").Items);
 				Ui.Get<TextBox>(search, "textFilename").Text = "stats.*";
 				Ui.Get<RadioButton>(search, "radioFileAndBig").Checked = true;
 				Ui.Get<CheckBox>(search, "checkSubdir").Checked = true;
@@ -267,7 +272,9 @@ namespace Tests
 			Assert.True(File.Exists(Path.Combine(m_Root, "Copy of config.dat")));
 
 			Select(Dir, "Copy of config.dat");
-			Ui.Call(m_Form, "listDir_AfterLabelEdit", null, new LabelEditEventArgs(0, "second.dat"));
+			int edited = Dir.SelectedIndices[0];
+			Select(Dir);
+			Ui.Call(m_Form, "listDir_AfterLabelEdit", null, new LabelEditEventArgs(edited, "second.dat"));
 			Assert.True(File.Exists(Path.Combine(m_Root, "second.dat")));
 			Open();
 			Select(Dir, "second.dat");

@@ -1516,8 +1516,9 @@ namespace FileMaster06
 		private void listBig_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
 			// e.Label is null when the edit is cancelled. A rename saves the archive that holds
-			// the entry, which for a nested archive is the outer file.
-			FifaFile fileItem = (FifaFile)listBig.SelectedItems[0].Tag;
+			// the entry, which for a nested archive is the outer file. The edited item is taken by
+			// its index: a click that ends the edit may have emptied the selection.
+			FifaFile fileItem = (FifaFile)listBig.Items[e.Item].Tag;
 			if (e.Label != null)
 			{
 				if (e.Label != fileItem.Name)
@@ -1852,9 +1853,9 @@ namespace FileMaster06
 
 		private void listDir_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
-			string oldFile = (string)listDir.SelectedItems[0].Tag;
+			string oldFile = (string)listDir.Items[e.Item].Tag;
 			string path = Path.GetDirectoryName(oldFile);
-			string fileName = listDir.SelectedItems[0].Text;
+			string fileName = listDir.Items[e.Item].Text;
 			if (e.Label != null)
 			{
 				if (e.Label != fileName)
@@ -1862,7 +1863,7 @@ namespace FileMaster06
 					// The Tag is updated so later operations on this item use the new path.
 					string newFile = fileName = path + "\\" + e.Label;
 					File.Move(oldFile, newFile);
-					listDir.SelectedItems[0].Tag = newFile;
+					listDir.Items[e.Item].Tag = newFile;
 				}
 			}
 		}

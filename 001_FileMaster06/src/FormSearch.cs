@@ -58,9 +58,9 @@ namespace FileMaster06
 
 		private string [] SearchInFileAndBig(string pattern,string path)
 		{
-			// Returns without touching the list or status bar when the start folder does not
-			// exist.
-			if(pattern==null || !Directory.Exists(path))return null;
+			// Returns without touching the list or status bar when the name is empty or the start
+			// folder does not exist.
+			if(pattern==null || pattern=="" || !Directory.Exists(path))return null;
 			// Work queue searched breadth-first: subfolders and .big files found along the way are
 			// appended and visited later in the same loop.
 			string [] folders= new string[10000];
