@@ -121,7 +121,10 @@ namespace TournamentMaster
 			if (error != null)
 			{
 				Win32.MessageBox(0, error, "Tournament Wizard", 0);
-				DialogResult = DialogResult.None;
+			}
+			else
+			{
+				DialogResult = DialogResult.OK;
 			}
 		}
 
@@ -366,7 +369,6 @@ namespace TournamentMaster
 			// 
 			// buttonOK
 			// 
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Location = new System.Drawing.Point(316, 306);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Size = new System.Drawing.Size(76, 24);

@@ -139,11 +139,12 @@ namespace InstallGenerator
 
 			ArrayList strings = new ArrayList();
 			strings.Add(new object[] { 1, "Yes" });
+			// Every sponsor slot 0..99 has a name and a description; a name starting with ">" marks an unused slot.
 			string[] sponsors = { "Fizz Cola", "Boot Co", "Net Bank" };
-			for (int i = 0; i < sponsors.Length; i++)
-				strings.Add(new object[] { 11000 + i, sponsors[i] });
-			for (int i = 0; i < sponsors.Length; i++)
-				strings.Add(new object[] { 11100 + i, sponsors[i] + " sponsors football" });
+			for (int i = 0; i < 100; i++)
+				strings.Add(new object[] { 11000 + i, i < sponsors.Length ? sponsors[i] : ">unused" });
+			for (int i = 0; i < 100; i++)
+				strings.Add(new object[] { 11100 + i, i < sponsors.Length ? sponsors[i] + " sponsors football" : ">unused" });
 			string[][] tournaments = { new string[] { "Premier", "Premier League", "North", "Northland" },
 				new string[] { "Cup", "Northland Cup", "North", "Northland" }, new string[] { "Costa", "Costa League", "South", "Southland" } };
 			for (int asset = 1; asset <= 3; asset++)
