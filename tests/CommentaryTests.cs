@@ -118,10 +118,16 @@ namespace Tests
 			Ui.Run(() => Ui.Click(m_Form, "menuImportSpeech_Click"), Ui.FileName(Path.Combine(other, "pn1005.hdr"), Path.Combine(other, "pn1002.hdr")), Ui.Press("Yes"));
 			Assert.Contains("pn1005 - Ellis, Erik (1005)", Listed());
 			Assert.Equal(6, Listed().Length);
+			SelectSpeech("pn1002");
+			Assert.Equal(2, Get<ListBox>("listSound").Items.Count);
 			Ui.Run(() => Ui.Click(m_Form, "menuSearchPlayer_Click"), Pick("Ellis, Erik (1005)"));
 			Assert.Equal("Player Found", Get<StatusBar>("statusBar").Text);
+			SelectSpeech("pn1005");
+			SelectSounds("Sample 1");
+			Wave(m_Folder, "pn1005_Sample_1.wav", 3600);
+			Ui.Click(m_Form, "menuImportSound_Click");
 			Save();
-			Assert.Equal(new[] { 2000, 3000 }, SavedSamples("pn1005"));
+			Assert.Equal(new[] { 2000, 3600 }, SavedSamples("pn1005"));
 			Assert.Equal(new[] { 2000, 3000 }, SavedSamples("pn1002"));
 		}
 

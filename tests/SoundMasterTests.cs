@@ -197,7 +197,9 @@ namespace Tests
 			string good = Wave(m_Folder, "newchant.wav", 1200);
 			string spaced = Wave(m_Folder, "new chant.wav", 100);
 			string longName = Wave(m_Folder, "averylongchant.wav", 100);
-			Ui.Run(() => Ui.Click(m_Form, "menuImportChantsWav_Click"), Ui.FileName(good, spaced, longName));
+			string existing = Wave(m_Folder, "redhill.wav", 100);
+			// No for the chant already there leaves it, and still imports the new ones.
+			Ui.Run(() => Ui.Click(m_Form, "menuImportChantsWav_Click"), Ui.FileName(existing, good, spaced, longName), Ui.Press("No"));
 
 			Assert.Contains("newchant", Get<ListBox>("listSound").Items.Cast<string>());
 			Save();

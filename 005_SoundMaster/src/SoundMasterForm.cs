@@ -2633,17 +2633,6 @@ namespace SoundMaster
 
 				//check existence
 				int ix = m_HdrBig.GetArchivedFileIndex(hdrName);
-				FifaFile f = m_HdrBig.GetArchivedFile(hdrName);
-
-				// Check if we create a new hedaer
-				CommentaryHeader ch=null;
-				if(f == null)
-				{
-					// Used only when the .hdr is not yet archived. The header is built from the
-					// chosen file so it can be named and listed after import.
-					f = new FifaFile(fileNames[i], false);	// create a new archived file
-					ch = new CommentaryHeader(f);
-				}
 
 				bool replacing = false;			// a return value
 				bool proceed = true;	// User definition per item
@@ -2724,13 +2713,26 @@ namespace SoundMaster
 
 					ImportFileInBig(hdrName, m_HdrBig);
 					ImportFileInBig(datName, m_DatBig);
-					// A replaced header already has its list entry. Only new ones are named and
-					// added.
+					// The listed header is read from the archived .hdr, so that its Save reaches the
+					// archive. A replaced header takes the old one's place; a new one is added.
+					CommentaryHeader ch = new CommentaryHeader(m_HdrBig.GetArchivedFile(baseName + ".hdr"));
+					SetPlayerName(ch);
 					if(! replacing)
 					{
-						SetPlayerName(ch);
 						m_CommentaryHeaders.Add(ch);
 						listSpeech.Items.Add(ch);
+					}
+					else
+					{
+						for(int k = 0; k < m_CommentaryHeaders.Count; k++)
+						{
+							CommentaryHeader old = (CommentaryHeader)m_CommentaryHeaders[k];
+							if(old.Name == ch.Name)
+							{
+								m_CommentaryHeaders[k] = ch;
+								listSpeech.Items[listSpeech.Items.IndexOf(old)] = ch;
+							}
+						}
 					}
 				}
 			}
@@ -2883,8 +2885,8 @@ namespace SoundMaster
 						break;
 					}
 
-					// do not overwrite chant
-					if(! overwriteOption)
+					// do not overwrite chant; a new chant is always imported
+					if(ix >= 0 && ! overwriteOption)
 					{
 						continue;
 					}
@@ -2992,8 +2994,8 @@ namespace SoundMaster
 						break;
 					}
 
-					// do not overwrite chant
-					if(! overwriteOption)
+					// do not overwrite chant; a new chant is always imported
+					if(ix >= 0 && ! overwriteOption)
 					{
 						continue;
 					}
