@@ -269,23 +269,19 @@ namespace Tests
 		[Fact]
 		public void TheWizardRefusesGroupsThatDoNotFitTheKnockout()
 		{
-			bool closed = false, closedOnRefusal = true;
 			Ui.Run(() => Ui.Click(m_Form, "menuWizard_Click"), delegate(Form f)
 			{
+				bool closed = false;
 				Ui.Get<ComboBox>(f, "comboStructure").SelectedIndex = 3;
 				Ui.Get<ComboBox>(f, "comboKnockOutTeams").SelectedItem = "8";
 				Ui.Get<NumericUpDown>(f, "numericNGroups").Value = 3;
 				f.FormClosed += delegate { closed = true; };
 				Ui.Press("OK")(f);
 				// After the refusal the same dialog, still open, takes a size that fits.
-				f.BeginInvoke((MethodInvoker)delegate
-				{
-					closedOnRefusal = closed;
-					Ui.Get<NumericUpDown>(f, "numericNGroups").Value = 2;
-					Ui.Press("OK")(f);
-				});
+				Assert.False(closed);
+				Ui.Get<NumericUpDown>(f, "numericNGroups").Value = 2;
+				Ui.Press("OK")(f);
 			}, Rename("Groups"));
-			Assert.False(closedOnRefusal);
 			Assert.Equal(4, Season.m_NTournaments);
 			Assert.Contains(m_Form.m_CurrentTournament.m_Turns.Take(m_Form.m_CurrentTournament.m_NTurns), t => t.m_NGroups == 2 && t.m_Groups[0].m_NSquads == 4);
 		}
