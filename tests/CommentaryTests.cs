@@ -132,6 +132,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ASampleImportedIntoTheSelectedSpeechAfterItIsReplacedIsSaved()
+		{
+			SelectSpeech("pn1001");
+			Ui.Click(m_Form, "menuExportSpeech_Click");
+			string other = Temp.Folder();
+			foreach (string ext in new[] { ".hdr", ".dat" })
+				File.Copy(Path.Combine(m_Folder, "pn1001" + ext), Path.Combine(other, "pn1002" + ext));
+			SelectSpeech("pn1002");
+
+			Ui.Run(() => Ui.Click(m_Form, "menuImportSpeech_Click"), Ui.FileName(Path.Combine(other, "pn1002.hdr")), Ui.Press("Yes"));
+			SelectSounds("Sample 1");
+			Wave(m_Folder, "pn1002_Sample_1.wav", 4321);
+			Ui.Click(m_Form, "menuImportSound_Click");
+			Save();
+			Assert.Equal(new[] { 2000, 4321 }, SavedSamples("pn1002"));
+		}
+
+		[Fact]
 		public void ImportsAllThePlayerSpeechesOfTheTempFolder()
 		{
 			SelectSpeech("pn1001");

@@ -2731,6 +2731,11 @@ namespace SoundMaster
 							{
 								m_CommentaryHeaders[k] = ch;
 								listSpeech.Items[listSpeech.Items.IndexOf(old)] = ch;
+								if(old == m_CommentaryHeader)
+								{
+									// The shown speech was replaced: show the new header and its .dat.
+									listSpeech_SelectedIndexChanged(listSpeech, EventArgs.Empty);
+								}
 							}
 						}
 					}
