@@ -59,6 +59,18 @@ namespace Tests
 			return Enumerable.Range(0, sounds.Count).Select(i => Frames(dat.GetData().Skip(BitConverter.ToInt32(hdr, 8 + i * 8)).ToArray())).ToArray();
 		}
 
+		/// <summary>Exports a speech and copies its .hdr and .dat under other names into a new folder, which it returns.</summary>
+		string ExportedAs(string speech, params string[] names)
+		{
+			SelectSpeech(speech);
+			Ui.Click(m_Form, "menuExportSpeech_Click");
+			string other = Temp.Folder();
+			foreach (string name in names)
+				foreach (string ext in new[] { ".hdr", ".dat" })
+					File.Copy(Path.Combine(m_Folder, speech + ext), Path.Combine(other, name + ext));
+			return other;
+		}
+
 		/// <summary>An answer to the player picker: picks this player and presses OK.</summary>
 		static Action<Form> Pick(string player)
 		{
@@ -107,13 +119,8 @@ namespace Tests
 		[Fact]
 		public void ExportsASpeechAndImportsItAsANewPlayerAndOverAnother()
 		{
-			SelectSpeech("pn1001");
-			Ui.Click(m_Form, "menuExportSpeech_Click");
+			string other = ExportedAs("pn1001", "pn1005", "pn1002");
 			Assert.Equal(HdrBig().GetArchivedFile("pn1001.hdr").GetData(), File.ReadAllBytes(Path.Combine(m_Folder, "pn1001.hdr")));
-			string other = Temp.Folder();
-			foreach (string name in new[] { "pn1005", "pn1002" })
-				foreach (string ext in new[] { ".hdr", ".dat" })
-					File.Copy(Path.Combine(m_Folder, "pn1001" + ext), Path.Combine(other, name + ext));
 
 			Ui.Run(() => Ui.Click(m_Form, "menuImportSpeech_Click"), Ui.FileName(Path.Combine(other, "pn1005.hdr"), Path.Combine(other, "pn1002.hdr")), Ui.Press("Yes"));
 			Assert.Contains("pn1005 - Ellis, Erik (1005)", Listed());
@@ -134,11 +141,7 @@ namespace Tests
 		[Fact]
 		public void ASampleImportedIntoTheSelectedSpeechAfterItIsReplacedIsSaved()
 		{
-			SelectSpeech("pn1001");
-			Ui.Click(m_Form, "menuExportSpeech_Click");
-			string other = Temp.Folder();
-			foreach (string ext in new[] { ".hdr", ".dat" })
-				File.Copy(Path.Combine(m_Folder, "pn1001" + ext), Path.Combine(other, "pn1002" + ext));
+			string other = ExportedAs("pn1001", "pn1002");
 			SelectSpeech("pn1002");
 
 			Ui.Run(() => Ui.Click(m_Form, "menuImportSpeech_Click"), Ui.FileName(Path.Combine(other, "pn1002.hdr")), Ui.Press("Yes"));
