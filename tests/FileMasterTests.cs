@@ -216,6 +216,9 @@ namespace Tests
 		{
 			string output = Path.Combine(Temp.Folder(), "opened.txt");
 			File.WriteAllText(Path.Combine(m_Form.LaunchDir, "Editors.xml"), "<Editors><Edit><Extension>.fsh</Extension><Editor>" + Temp.Recorder(output) + "</Editor></Edit></Editors>");
+			// A folder with a dot in its name is walked, not opened as an archive.
+			Directory.CreateDirectory(Path.Combine(m_Data, "v1.2"));
+			File.WriteAllText(Path.Combine(m_Data, "v1.2", "stats.ini"), "");
 			m_Form.LoadEditors();
 			string[] hits = null;
 			Ui.Run(() => Ui.Click(m_Form, "menuSearch_Click"), delegate(Form search)
@@ -233,9 +236,28 @@ namespace Tests
 				search.DialogResult = DialogResult.Cancel;
 			});
 
-			Assert.Equal(new[] { "stats.bh", "stats.big", "stats.fsh", "stats.o" }, hits.Select(Path.GetFileName).OrderBy(s => s));
+			Assert.Equal(new[] { "stats.bh", "stats.big", "stats.fsh", "stats.ini", "stats.o" }, hits.Select(Path.GetFileName).OrderBy(s => s));
 			Assert.Equal(Path.Combine(m_Form.ExportFolder, "stats.fsh"), Temp.WaitFor(output));
 			Assert.True(File.Exists(Path.Combine(m_Form.ExportFolder, "stats.fsh")));
+		}
+
+		[Fact]
+		public void ASearchStopsAtTenThousandFoldersAndHits()
+		{
+			string start = Temp.Folder();
+			// 10001 hits and, with the start folder, 10000 folders before the archive is queued.
+			System.Diagnostics.Process.Start("sh", "-c \"cd " + start + " && seq -f %g.txt 10001 | xargs touch && seq -f d%g 9999 | xargs mkdir\"").WaitForExit();
+			File.Copy(Path.Combine(m_Data, "zdata_03.big"), Path.Combine(start, "zdata_03.big"));
+			FormSearch search = new FormSearch(m_Form);
+			Ui.Get<TextBox>(search, "textStart").Text = start;
+			Ui.Get<TextBox>(search, "textFilename").Text = "*.txt";
+			Ui.Get<RadioButton>(search, "radioFileAndBig").Checked = true;
+			Ui.Get<CheckBox>(search, "checkSubdir").Checked = true;
+
+			Ui.Click(search, "buttonStart_Click");
+
+			Assert.Equal(10000, Ui.Get<ListView>(search, "listFound").Items.Count);
+			search.Dispose();
 		}
 
 		[Fact]
@@ -283,6 +305,9 @@ namespace Tests
 			Ui.Click(m_Form, "menuPaste_Click");
 			Assert.True(File.Exists(Path.Combine(m_Data, "second.dat")));
 			Assert.False(File.Exists(Path.Combine(m_Root, "second.dat")));
+			// A cut is pasted once: a second paste has nothing left to move.
+			Ui.Click(m_Form, "menuPaste_Click");
+			Assert.True(File.Exists(Path.Combine(m_Data, "second.dat")));
 
 			Select(Dir, "second.dat");
 			Ui.Click(m_Form, "menuDelete_Click_1");

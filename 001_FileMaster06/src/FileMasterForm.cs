@@ -190,6 +190,7 @@ namespace FileMaster06
 			{
 				m_RootDir = (string)path.GetValue("Install Dir");
 				m_Region = (string)path.GetValue("Region");
+				path.Close();
 			}
 			else
 			{
@@ -268,6 +269,7 @@ namespace FileMaster06
 			sValue = (string)path.GetValue("ExportFolder");
 			m_ExportFolder = sValue;
 			
+			path.Close();
 			return true;
 		}
 		
@@ -279,6 +281,7 @@ namespace FileMaster06
 			path.SetValue("AutoHash", m_AutoHashOption);
 			path.SetValue("ImportFolder", m_ImportFolder);
 			path.SetValue("ExportFolder", m_ExportFolder);
+			path.Close();
 			return true;
 		}
 		
@@ -289,13 +292,19 @@ namespace FileMaster06
 		public bool CreateOptions()
 		{
 			RegistryKey path = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06", true);
-			if (path != null) return true;
+			if (path != null)
+			{
+				path.Close();
+				return true;
+			}
 			RegistryKey mainPath = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master");
 			if (mainPath == null)
 			{
 				mainPath = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fifa Master");
 			}
+			mainPath.Close();
 			path = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fifa Master\File Master 06");
+			path.Close();
 			SaveOptions();
 			return true;
 		}
@@ -921,9 +930,9 @@ namespace FileMaster06
 			string physicalName = (string)selectedNode.Tag;
 
 			string ext = Path.GetExtension(physicalName);
-			// A tag without an extension is read as a folder; any other tag goes to the archive
-			// branch.
-			if (ext == "")
+			// A tag without an extension, or one that names a folder on disk such as "v1.2", is
+			// read as a folder; any other tag goes to the archive branch.
+			if (ext == "" || Directory.Exists(physicalName))
 			{
 				string[] directories = Directory.GetDirectories(physicalName, "*");
 				for (int i = 0; i < directories.Length; i++)
@@ -1720,6 +1729,8 @@ namespace FileMaster06
 						string newFile = m_CurrentFolder + "\\" + Path.GetFileName(m_WorkingList[i]);
 						File.Move(m_WorkingList[i], newFile);
 					}
+					// The moved files are no longer at their old paths, so a cut is pasted once.
+					m_WorkingList = new string[0];
 				}
 				else
 				{
@@ -1944,11 +1955,11 @@ namespace FileMaster06
 			string s2 = ((ListViewItem)y).SubItems[m_Col].Text;
 			if (m_Numeric)
 			{
-				// Convert.ToInt32 throws on text that is not a number, so numeric mode is only for
+				// Convert.ToInt64 throws on text that is not a number, so numeric mode is only for
 				// columns that always hold integers.
-				int n1 = Convert.ToInt32(s1);
-				int n2 = Convert.ToInt32(s2);
-				returnVal = n1 - n2;
+				long n1 = Convert.ToInt64(s1);
+				long n2 = Convert.ToInt64(s2);
+				returnVal = n1.CompareTo(n2);
 			}
 			else
 			{

@@ -77,38 +77,36 @@ namespace FileMaster06
 				statusBar.Text="Searching " + folders[startFolder];
 				string fExten=Path.GetExtension(folders[startFolder]);
 			
-				// Entries without an extension are walked as folders; any other entry is opened as
-				// a .big archive.
-				if(fExten=="")//carpeta
+				// Folders are walked, whatever their name; any other entry is opened as a .big
+				// archive.
+				if(fExten=="" || Directory.Exists(folders[startFolder]))//carpeta
 				{
 				    DirectoryInfo dir= new DirectoryInfo(folders[startFolder]);
 					if(checkSubdir.Checked)
 					{
 						DirectoryInfo[] dirIn=dir.GetDirectories();
-						for(int cc=0;cc<dirIn.Length;cc++)
+						for(int cc=0;cc<dirIn.Length && nFolders<10000;cc++)
 						{
 							folders[nFolders++]=dirIn[cc].FullName;
-							if(nFolders==10000)break;
 						}
 					}
 					if(radioBigOnly.Checked || radioFileAndBig.Checked)
 					{
 						FileInfo[] files=dir.GetFiles("*.big");
-						for(int cc=0;cc<files.Length;cc++)
+						for(int cc=0;cc<files.Length && nFolders<10000;cc++)
 						{
 							folders[nFolders++]=files[cc].FullName;
-							if(nFolders==10000)break;
 						}
 					}
 
 					if(radioFileOnly.Checked  || radioFileAndBig.Checked)
 					{
 						FileInfo[] files=dir.GetFiles(pattern);
-						for(int cc=0;cc<files.Length;cc++)
+						for(int cc=0;cc<files.Length && nFounds<10000;cc++)
 						{
 							founds[nFounds]=files[cc].FullName;
 							m_FoundListIsArchived[nFounds]=false;
-							if(nFounds++==10000)break;
+							nFounds++;
 						}
 					}
 
@@ -118,13 +116,13 @@ namespace FileMaster06
 				{
 					FifaBigFile big= new FifaBigFile(folders[startFolder]);
 					FifaFile[] files=big.GetArchivedFiles(pattern);
-					for(int cc=0;cc<files.Length;cc++)
+					for(int cc=0;cc<files.Length && nFounds<10000;cc++)
 					{
 						// Archive hits are stored as archive path, a backslash, then the inner
 						// name, so the double-click handler can split them back apart.
 						founds[nFounds]=files[cc].PhysicalName + "\\" + files[cc].Name;
 						m_FoundListIsArchived[nFounds]=true;
-						if(nFounds++==10000)break;
+						nFounds++;
 
 					}
 
@@ -133,9 +131,11 @@ namespace FileMaster06
 
 			}//end for everyfolders
 			listFound.Items.Clear();
-		
+			// One layout for the whole list, not one for each of up to 10000 rows.
+			listFound.BeginUpdate();
 			for(int cc=0;cc<nFounds;cc++)
 			    listFound.Items.Add(founds[cc]);
+			listFound.EndUpdate();
 
 			
 			statusBar.Text="Ready";
