@@ -146,6 +146,10 @@ namespace Tests
 			Current.m_BallX = 11;
 			Ui.Run(() => Ui.Click(m_Form, "menuExit_Click"), Ui.Press("Cancel"));
 			Assert.True(Get<bool>("m_OpenFileFlag"));
+			// Cancel on Load keeps the edited setplays and asks for no folder.
+			Ui.Run(() => Ui.Click(m_Form, "menuOpen_Click"), Ui.Press("Cancel"));
+			Assert.True(Get<bool>("m_OpenFileFlag"));
+			Assert.Equal(11, Current.m_BallX);
 
 			Ui.Run(() => Ui.Click(m_Form, "menuClose_Click"), Ui.Press("Yes"));
 			Assert.False(Get<bool>("m_OpenFileFlag"));

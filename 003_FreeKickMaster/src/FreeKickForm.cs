@@ -1180,9 +1180,13 @@ namespace FreeKickMaster
 		private void menuOpen_Click(object sender, System.EventArgs e)
 		{
 			// The current setplays are closed only when the user answers Yes or No in the save
-			// dialog.
-			if(m_OpenFileFlag && AskAndSave())
+			// dialog; Cancel keeps them open and loads nothing.
+			if(m_OpenFileFlag)
 			{
+				if(!AskAndSave())
+				{
+					return;
+				}
 				CloseSetplays();
 			}
 
@@ -1405,7 +1409,18 @@ namespace FreeKickMaster
 		{
 			// Clearing removes the designer-placed pictureAttack, pictureDefence and pictureBoth
 			// as well, so only the ball is added back and player icons take their images from the
-			// resources.
+			// resources. The icons of the setplay shown before, and their images, are released.
+			if(m_PlayerIcons != null)
+			{
+				foreach(PictureBox icon in m_PlayerIcons)
+				{
+					if(icon.Image != null)
+					{
+						icon.Image.Dispose();
+					}
+					icon.Dispose();
+				}
+			}
 			panelField.Controls.Clear();
 			panelField.Controls.Add(pictureBall);
 			
