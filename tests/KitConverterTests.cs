@@ -56,9 +56,16 @@ namespace Tests
 		public void RefusesABitmapOfAnotherSize()
 		{
 			FormKM526 form = new FormKM526();
-			Ui.Run(() => Ui.Click(form, "buttonLoad_Click"), Ui.FileName(Bmp(300, 300, (x, y) => Color.Red)));
+			string other = Bmp(300, 300, (x, y) => Color.Red);
+			Ui.Run(() => Ui.Click(form, "buttonLoad_Click"), Ui.FileName(other));
 			Assert.False(Ui.Get<Button>(form, "buttonConvert").Enabled);
 			Assert.Null(Ui.Get<PictureBox>(form, "picture05").Image);
+
+			// A refused bitmap leaves the kit loaded before it to convert.
+			Ui.Run(() => Ui.Click(form, "buttonLoad_Click"), Ui.FileName(Bmp(256, 512, (x, y) => Color.Blue)));
+			Ui.Run(() => Ui.Click(form, "buttonLoad_Click"), Ui.FileName(other));
+			Ui.Click(form, "buttonConvert_Click");
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Get<Bitmap>(form, "m_Bitmap06").GetPixel(300, 100).ToArgb());
 		}
 	}
 }

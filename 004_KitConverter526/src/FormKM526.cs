@@ -498,8 +498,12 @@ namespace KitConverter526
 		}
 		ofd.Dispose();
 
-		// A Bitmap built from a file keeps that file open for as long as the Bitmap lives.
-		m_Bitmap05 = new Bitmap(m_FileName05);
+		// A Bitmap built from a file keeps that file open for as long as the Bitmap lives, so the
+		// kit is copied and the file released at once. The shown kit is kept until the new one
+		// proves valid.
+		Bitmap previous = m_Bitmap05;
+		using (Bitmap loaded = new Bitmap(m_FileName05))
+		  m_Bitmap05 = new Bitmap(loaded);
 
 		// Set the correct resolution flag by checking out the size of the loaded kit
 		if ((m_Bitmap05.Width == 256 && m_Bitmap05.Height == 512) ||(m_Bitmap05.Width == 512 && m_Bitmap05.Height == 1024) ||
@@ -525,9 +529,15 @@ namespace KitConverter526
 		  buttonSave.Enabled = false;
 		  // Clean the output bitmap
 		  picture06.Image = null;
+		  if (previous != null)
+			previous.Dispose();
 		}
 		else
+		{
+		  m_Bitmap05.Dispose();
+		  m_Bitmap05 = previous;
 		  Win32.MessageBox(0, "Invalid bitmap size.", "Kit Master 526 Error", 0);	
+		}
 	  }
 
 	  void buttonConvert_Click(object sender, System.EventArgs e)
