@@ -84,7 +84,10 @@ namespace TVMaster06
 			// with Browse.
 			RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\EA SPORTS\FIFA 06");
 			if (rk != null)
+			{
 				m_RootDir = (string)rk.GetValue("Install Dir");
+				rk.Close();
+			}
 			else
 			{
 				Win32.MessageBox(0, "Probably the root is not a main FIFA folder", "TV Master 06", 0);
@@ -545,6 +548,13 @@ namespace TVMaster06
 
 		private void buttonInstall_Click(object sender, System.EventArgs e)
 		{
+			// Without a root, every path below would resolve against the drive root.
+			if (m_RootDir == null)
+			{
+				Win32.MessageBox(0, "Probably the root is not a main FIFA folder", "Error - TV Master 2006", 0);
+				return;
+			}
+
 			// The TV logo is installed first. A return inside this step ends the click before any
 			// popup pack is installed.
 			if (checkTV.Checked)
