@@ -284,6 +284,12 @@ namespace Tests
 		public void ExportsASongAndImportsOneFromWaveAndMp3()
 		{
 			OpenSongs();
+			// No song is selected yet, and the list's Song n. 5 has none in songlist.bin.
+			Ui.Click(m_Form, "menuImportSong_Click");
+			Assert.Equal("No Song Selected", Get<StatusBar>("statusBar").Text);
+			SelectSong(5);
+			Ui.Click(m_Form, "menuExportSong_Click");
+			Assert.Equal("Song not present", Get<StatusBar>("statusBar").Text);
 			SelectSong(0);
 			Ui.Click(m_Form, "menuExportSong_Click");
 			Assert.Equal(2000 * 2, BitConverter.ToInt32(File.ReadAllBytes(Path.Combine(m_Folder, "song00.wav")), 40));

@@ -1890,6 +1890,7 @@ namespace SoundMaster
 				arr[i] = System.IO.Path.GetFileNameWithoutExtension(arr[i]);
 			}
 			listSound.Items.AddRange(arr);
+			comboChantNames.Items.Clear();
 			comboChantNames.Items.AddRange(arr);
 			statusBar.Text="Ready";
 		}
@@ -2317,6 +2318,7 @@ namespace SoundMaster
 					str += " If you choose YES this can cause a FIFA crash at run-time";
 					AskContinueForm continueForm = new AskContinueForm(str);
 					System.Windows.Forms.DialogResult mdr = continueForm.ShowDialog();
+					continueForm.Dispose();
 					switch (mdr)
 					{
 						case DialogResult.Yes:
@@ -2328,7 +2330,6 @@ namespace SoundMaster
 							return false;
 						}
 					}
-					continueForm.Dispose();
 				}
 			}
 			
@@ -2749,7 +2750,13 @@ namespace SoundMaster
 		/// </summary>
 		private void ImportSong()
 		{
-			
+			// The song is imported under the selected song's name.
+			if(m_SongHeader == null)
+			{
+				statusBar.Text="No Song Selected";
+				return;
+			}
+
 			// Displays an OpenFileDialog so the user can select the file.  
 			OpenFileDialog openFileDialog = new OpenFileDialog(); 
 			openFileDialog.InitialDirectory = m_ExportFolder; 
@@ -2773,8 +2780,7 @@ namespace SoundMaster
 				string songName = m_SongHeader.Name;
 				string songExt = Path.GetExtension(fileName);
 				// The input is renamed after the song header, so the converted output and the
-				// final file take the song's name. A song must be selected first, because
-				// m_SongHeader is read here.
+				// final file take the song's name.
 				string archSongName = songName+songExt;
 				string localSongName = m_LaunchDir + "\\" + archSongName;
 
@@ -3212,6 +3218,12 @@ namespace SoundMaster
 				statusBar.Text="No Song Selected";
 				return null;
 			}
+			// An entry of the list with no song in songlist.bin has no header.
+			if(m_SongHeader == null)
+			{
+				statusBar.Text = "Song not present";
+				return null;
+			}
 
 			string songName = m_SongHeader.Name;
 			string archSongName = songName + ".sng";
@@ -3523,13 +3535,13 @@ namespace SoundMaster
 				return;
 			}
 
-			// Only headers named "pn" followed by the id are searched. The first match is
-			// selected.
+			// Only the header named "pn" followed by the id is searched, so pn100 does not find
+			// pn1001.
 			string playerId = "pn" + n.ToString();
 
 			foreach (CommentaryHeader ch in m_CommentaryHeaders)
 			{
-				if(ch.Name.StartsWith(playerId))
+				if(ch.Name == playerId)
 				{
 					listSpeech.SelectedItem = ch;
 					statusBar.Text = "Player Found";
