@@ -53,6 +53,11 @@ namespace Tests
 				Assert.Equal(4, Items(f, "listLeague").Length);
 				select.SelectedItem = "Goldport";
 				Ui.Click(f, "buttonAdd_Click");
+				// A typed name that is no listed team adds nothing.
+				select.SelectedItem = null;
+				select.Text = "Nowhere";
+				Ui.Click(f, "buttonAdd_Click");
+				Assert.Equal(5, Items(f, "listLeague").Length);
 				Ui.Get<ListBox>(f, "listLeague").SelectedItem = "Redhill";
 				Ui.Click(f, "buttonRemove_Click");
 				Ui.Get<NumericUpDown>(f, "numericLevel").Value = 2;
@@ -82,6 +87,9 @@ namespace Tests
 				int leagues = Ui.Get<ComboBox>(f, "comboLeague").Items.Count;
 				Ui.Click(f, "buttonCreateLeague_Click");
 				Assert.Equal(leagues + 1, Ui.Get<ComboBox>(f, "comboLeague").Items.Count);
+				// The new league's country has no sponsor: its money fields change nothing.
+				Assert.Empty(Items(f, "listSponsorInCountry"));
+				Ui.Get<NumericUpDown>(f, "numericAnnual").Value = 2500;
 				Ui.Click(f, "buttonRemoveLeague_Click");
 				Assert.Equal(leagues, Ui.Get<ComboBox>(f, "comboLeague").Items.Count);
 				ComboBox other = Ui.Get<ComboBox>(f, "comboOtherLeague");
@@ -89,6 +97,10 @@ namespace Tests
 				other.SelectedIndex = 0;
 				Ui.Click(f, "buttonAddNewLeague_Click");
 				Assert.Equal(leagues + 1, Ui.Get<ComboBox>(f, "comboLeague").Items.Count);
+				// The last league stays.
+				for (int i = 0; i < leagues + 1; i++)
+					Ui.Click(f, "buttonRemoveLeague_Click");
+				Assert.Single(Ui.Get<ComboBox>(f, "comboLeague").Items);
 			});
 		}
 
@@ -121,10 +133,10 @@ namespace Tests
 			});
 			Assert.Equal(before, File.ReadAllBytes(path));
 
+			// The picked file is read in its own folder, not in the temp folder.
 			string fsh = Temp.File(Temp.Folder(), "new.fsh", new byte[] { 1, 2, 3 });
 			Ui.Run(() => Ui.Click(m_Form, "menuGraphicTrophy_Click"), delegate(Form f)
 			{
-				Ui.Set(f, "m_ExportFolder", Path.GetDirectoryName(fsh));
 				Ui.Run(() => Ui.Click(f, "menuImport_Click"), Ui.FileName(fsh));
 				Ui.Press("OK")(f);
 			});
@@ -135,6 +147,9 @@ namespace Tests
 		[Fact]
 		public void MakesAMissingGraphicFromItsTemplate()
 		{
+			// Cancel keeps the template's entries under the region's own names.
+			Ui.Run(() => Ui.Click(m_Form, "menuGraphicRegion_Click"), Ui.Press("Cancel"));
+			Assert.Equal(new[] { "r1.apt", "r1.const", "r1.o", "r1.fsh" }, new FifaBigFile(Path.Combine(m_Root, "data", "gui", "elements", "r1.big")).GetArchivedFileNames("*"));
 			ComboBox combo = Ui.Get<ComboBox>(m_Form, "comboTournament");
 			combo.SelectedIndex = combo.Items.IndexOf("Premier");
 			string fsh = Temp.File(Temp.Folder(), "logo.fsh", new byte[] { 9 });
@@ -155,8 +170,11 @@ namespace Tests
 			string output = Path.Combine(Temp.Folder(), "edited.txt");
 			string editor = Temp.Recorder(output);
 			string temp = Temp.Folder();
+			// A stored option without the editor keeps the default editor.
+			Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06").DeleteValue("Fsh Editor", false);
 			Ui.Run(() => Ui.Click(m_Form, "menuCountryBanner1_Click"), delegate(Form f)
 			{
+				Assert.Equal("C:\\Programmi\\eagraph\\eagraph.exe", Ui.Get<string>(f, "m_Editor"));
 				Ui.Run(() => Ui.Click(f, "menuEditor_Click"), Ui.FileName(editor));
 				Ui.Run(() => Ui.Click(f, "menuTempFolder_Click"), Ui.FileName(temp));
 				Ui.Click(f, "menuEdit_Click");

@@ -168,6 +168,13 @@ namespace Tests
 			Assert.Equal(1, m_Form.m_CurrentTournament.m_Turns[2].m_NGroups);
 			Squad semi = Season.m_Tournaments[1].m_Turns[1].m_Groups[1].m_Squads[0];
 			Assert.Equal(semi.m_Rtsg.RtsgId, semi.MoveFromRtsg.RtsgId);
+			// A removed group or stage comes back new, with its two teams.
+			Ui.Click(m_Form, "buttonGroupAdd_Click");
+			Assert.Equal(2, CurrentGroup.m_NSquads);
+			Ui.Run(() => Ui.Click(m_Form, "buttonRemoveStage_Click"), Ui.Press("OK"));
+			Ui.Click(m_Form, "buttonAddStage_Click");
+			Assert.Equal(1, CurrentTurn.m_NGroups);
+			Assert.Equal(2, CurrentGroup.m_NSquads);
 		}
 
 		[Fact]
@@ -184,6 +191,21 @@ namespace Tests
 			});
 			Squad costa = Season.m_Tournaments[2].m_Turns[0].m_Groups[0].m_Squads[1];
 			Assert.Equal(premierWinner.m_Rtsg.RtsgId, costa.QualifyFromRtsg.RtsgId);
+
+			// A slot that moves from another squad, relinked, frees that squad.
+			Choose("Cup");
+			Stage(1);
+			Squad semi = CurrentGroup.m_Squads[0];
+			Squad source = Season.SearchSquad(semi.MoveFromRtsg);
+			Assert.Equal(semi.m_Rtsg.RtsgId, source.MoveToRtsg.RtsgId);
+			Ui.Run(() => Ui.Call(m_Form, "buttonTeam_Click", Ui.Get<Button[]>(m_Form, "buttonTeam")[0], EventArgs.Empty), delegate(Form f)
+			{
+				ListBox list = Ui.Get<ListBox>(f, "listSquads");
+				list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith("Cup") && t.Contains("Group 2") && t.Contains("2. classified"));
+				Ui.Press("OK")(f);
+			});
+			Assert.NotEqual(source.m_Rtsg.RtsgId, semi.MoveFromRtsg.RtsgId);
+			Assert.Equal(source.m_Rtsg.RtsgId, source.MoveToRtsg.RtsgId);
 		}
 
 		[Fact]
@@ -304,6 +326,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARegionAfterAnEmptySlotShowsItsOwnTournaments()
+		{
+			// The cup moves to region 2 and Costa to region 3, so slot 1 stays empty.
+			string main = Path.Combine(m_Cmn, "fifa.db");
+			DbFile db = new DbFile(main);
+			db.Table[37].Records[1].KeyField[0] = 2;
+			db.Table[37].Records[2].KeyField[0] = 3;
+			db.Save(main);
+			TrmMasterForm again = new TrmMasterForm();
+			Open(again);
+			ComboBox regions = Ui.Get<ComboBox>(again, "comboRegion");
+			Assert.Equal(new[] { "Region 1", "Region 3" }, regions.Items.Cast<object>().Select(r => r.ToString()));
+			regions.SelectedIndex = 1;
+			Assert.Equal(new[] { "Cup" }, Ui.Get<ListBox>(again, "listRegion").Items.Cast<string>());
+			again.Dispose();
+		}
+
+		[Fact]
 		public void SavesBothDatabasesAndReopensTheEdits()
 		{
 			Choose("Costa");
@@ -332,6 +372,9 @@ namespace Tests
 		public void CloseAndExitAskToSave()
 		{
 			Ui.Run(() => Ui.Click(m_Form, "menuExit_Click"), Ui.Press("Cancel"));
+			Assert.True(Get<bool>("m_OpenFileFlag"));
+			// Open asks too; Cancel keeps the open data.
+			Ui.Run(() => Ui.Click(m_Form, "menuOpen_Click"), Ui.Press("Cancel"));
 			Assert.True(Get<bool>("m_OpenFileFlag"));
 			Ui.Run(() => Ui.Click(m_Form, "menuClose_Click"), Ui.Press("No"));
 			Assert.False(Get<bool>("m_OpenFileFlag"));

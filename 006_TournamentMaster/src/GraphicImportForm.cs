@@ -372,26 +372,29 @@ namespace TournamentMaster
 
 		private bool LoadOptions()
 		{
+			// The options are the user's own, so they live in the user's hive, which every user
+			// may write.
 			Microsoft.Win32.RegistryKey key;
-			key=Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06");
+			key=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06");
 			if(key==null) return false;
 			string buffer;
-			// GetValue returns null for a value that is absent under an existing key, and that
-			// null replaces the default.
-			buffer=(string) key.GetValue("Fsh Editor");
+			// A value that is absent under an existing key keeps the default.
+			buffer=(string) key.GetValue("Fsh Editor",m_Editor);
 			m_Editor=buffer;
-			buffer=(string) key.GetValue("Temp Folder");
+			buffer=(string) key.GetValue("Temp Folder",m_ExportFolder);
 			m_ExportFolder =buffer;
+			key.Close();
 			return true;
 		}
 
 		private bool SaveOptions()
 		{
 			Microsoft.Win32.RegistryKey key;
-			key=Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06",true);
+			key=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06",true);
 			if(key==null) return false;
 			key.SetValue("Fsh Editor",m_Editor);
 			key.SetValue("Temp Folder",m_ExportFolder);
+			key.Close();
 			return true;
 		}
 
@@ -399,14 +402,20 @@ namespace TournamentMaster
 		{
 			// full default settings 
 			Microsoft.Win32.RegistryKey key;
-			key=Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06",false);
+			key=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06",false);
 			// An existing key is left untouched, so saved settings are never reset to the
 			// defaults.
-			if(key!=null) return true;  // we don't want to overwrite
+			if(key!=null)
+			{
+				key.Close();
+				return true;  // we don't want to overwrite
+			}
 			Microsoft.Win32.RegistryKey def;
-			def=Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Fifa Master");
-			if(def==null) Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Fifa Master");
-			key=Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06");
+			def=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master");
+			if(def==null) def=Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Fifa Master");
+			def.Close();
+			key=Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06");
+			key.Close();
 			// This writes the field initializers (editor path and My Documents) as the first
 			// stored settings.
 			SaveOptions();
@@ -459,14 +468,13 @@ namespace TournamentMaster
 					statusBar.Text="Ready";
 					return;
 				}
-				// Only the chosen file's name is kept. The file is read from m_ExportFolder,
-				// whatever folder it was picked in.
-				string buffer=Path.GetFileName(fileNames[0]);
+				// The file is read where it was picked, whatever the folder.
+				string buffer=fileNames[0];
 				// An existing entry is replaced in place. Otherwise the file is added as new, and
 				// m_IsToCompress applies only in that case.
 				int index=m_BigFile.GetArchivedFileIndex(m_FshFileName);
-				if(index>=0) m_BigFile.ImportReplacingFile(m_ExportFolder+"\\"+buffer,index);
-				else m_BigFile.ImportNewFile(m_ExportFolder+"\\"+buffer,m_IsToCompress);
+				if(index>=0) m_BigFile.ImportReplacingFile(buffer,index);
+				else m_BigFile.ImportNewFile(buffer,m_IsToCompress);
 				statusBar.Text=m_FshFileName+" Imported";	
 			}
 		}

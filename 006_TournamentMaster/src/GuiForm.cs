@@ -604,11 +604,12 @@ namespace TournamentMaster
 			for(int i=0; i<m_Season.m_NRegions; i++)
 			{
 				if(m_Season.m_Regions[i] != null)
-					comboRegion.Items.Add(m_Season.m_Regions[i].ToString());
+					comboRegion.Items.Add(m_Season.m_Regions[i]);
 			}
-			// This fires comboRegion_SelectedIndexChanged, which fills both region lists. m_Season
-			// must already be set here, and at least one non-null region must have been added, or
-			// the assignment throws.
+			// The combo holds the regions themselves, as a null slot is skipped and positions need
+			// not match the array. This fires comboRegion_SelectedIndexChanged, which fills both
+			// region lists. m_Season must already be set here, and at least one non-null region must
+			// have been added, or the assignment throws.
 			comboRegion.SelectedIndex = 0;
 
 			
@@ -682,7 +683,7 @@ namespace TournamentMaster
 			// SelectedIndex is -1 when nothing is chosen, and then the first region is used.
 			if(index<0 || index>=m_Season.m_NRegions)
 				index = 0;
-			m_CurrentRegion = m_Season.m_Regions[index];
+			m_CurrentRegion = (Region)comboRegion.Items[index];
 		}
 
 		public void RegionLeaguesToPanel()
@@ -704,7 +705,7 @@ namespace TournamentMaster
 			int index = comboRegion.SelectedIndex;
 			if(index<0 || index>=m_Season.m_NRegions)
 				index = 0;
-			m_CurrentRegion = m_Season.m_Regions[index];
+			m_CurrentRegion = (Region)comboRegion.Items[index];
 
 			RegionLeaguesToPanel();
 			AvailableLeaguesToPanel();

@@ -265,6 +265,7 @@ namespace TournamentMaster
 				m_TeamNames		= new string[m_NTeams];
 				m_TeamIds		= new int[m_NTeams];
 				m_NTeams		= 0;
+				key				= -1;
 
 				for(int ireq=0; ireq < reqTable2.Records.Length; ireq++)
 				{

@@ -956,8 +956,10 @@ namespace TournamentMaster
 
         private void buttonAdd_Click(object sender, System.EventArgs e)
         {
-            // Falls back to the typed text when the user typed a name instead of picking one.
+            // Falls back to the typed text when the user typed a name instead of picking one; a
+            // name that is no listed team adds nothing.
             if (comboTeamSelect.SelectedItem == null) comboTeamSelect.SelectedItem = comboTeamSelect.Text;
+            if (comboTeamSelect.SelectedItem == null) return;
             // Duplicates are detected by the displayed medium name, not by team id.
             if (listLeague.Items.Contains(comboTeamSelect.SelectedItem)) {
                 Win32.MessageBox(0, "The team is already present in the league.", "Error", 0);
@@ -975,6 +977,7 @@ namespace TournamentMaster
         private void buttonReplace_Click(object sender, System.EventArgs e)
         {
             if (comboTeamSelect.SelectedItem == null) comboTeamSelect.SelectedItem = comboTeamSelect.Text;
+            if (comboTeamSelect.SelectedItem == null) return;
             if (listLeague.Items.Contains(comboTeamSelect.SelectedItem)) {
                 Win32.MessageBox(0, "The team is already present in the league.", "Error", 0);
                 return;
@@ -1085,6 +1088,11 @@ namespace TournamentMaster
         private void buttonRemoveLeague_Click(object sender, System.EventArgs e)
         {
             int ix = comboLeague.SelectedIndex;
+            // The GUI always keeps at least one league, which this form shows when it opens.
+            if (comboLeague.Items.Count == 1) {
+                Win32.MessageBox(0, "Cannot remove the last league.", "Error", 0);
+                return;
+            }
             if (ix >= 0) {
                 m_TeamLeagueLink.RemoveLeague(ix);
                 comboLeague.Items.Remove(comboLeague.SelectedItem);
@@ -1183,53 +1191,61 @@ namespace TournamentMaster
 
         /// <summary>
         /// The money and condition handlers below all store into the entry at the list's selected
-        /// index.
+        /// index, and do nothing while the country has no sponsor selected.
         /// </summary>
         private void numericPrestige_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_TeamPrestige[ix] = (int)numericPrestige.Value;
         }
 
         private void numericAnnual_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_AnnualMoney[ix] = (int)numericAnnual.Value;
         }
 
         private void numericLeague_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_LeagueMoney[ix] = (int)numericLeague.Value;
         }
 
         private void numericBonus_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_TotalBonusMoney[ix] = (int)numericBonus.Value;
         }
 
         private void numericExtra_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_ExtraMoney[ix] = (int)numericExtra.Value;
         }
 
         private void numericResign_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_ResignMoney[ix] = (int)numericResign.Value;
         }
 
         private void numericExtraCondition_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_ExtraCondition[ix] = (int)numericExtraCondition.Value;
         }
 
         private void numericResignCondition_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_ResignCondition[ix] = (int)numericResignCondition.Value;
         }
 
@@ -1276,17 +1292,19 @@ namespace TournamentMaster
                 bf = new FifaBigFile(sponsorBigFile);
             } else {
                 // Without a file for this asset, the "spnsr___.big" template is copied, and its
-                // four entries are renamed to the asset's own names.
+                // four entries are renamed to the asset's own names and saved.
                 File.Copy(m_MasterForm.m_LaunchDir + "\\spnsr___.big", sponsorBigFile);
                 bf = new FifaBigFile(sponsorBigFile);
                 bf.Rename("spnsr___.apt", "spnsr" + s + ".apt");
                 bf.Rename("spnsr___.const", "spnsr" + s + ".const");
                 bf.Rename("spnsr___.o", "spnsr" + s + ".o");
                 bf.Rename("spnsr___.fsh", "spnsr" + s + ".fsh");
+                bf.Save();
             }
             GraphicImportForm f = new GraphicImportForm(bf, sponsorIndex, false);
             f.Description = "Sponsor " + m_Sponsor.Name[asset];
             f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void buttonReplaceSponsor_Click(object sender, System.EventArgs e)
@@ -1303,6 +1321,7 @@ namespace TournamentMaster
         private void numericDomestic_ValueChanged(object sender, System.EventArgs e)
         {
             int ix = listSponsorInCountry.SelectedIndex;
+            if (ix == -1) return;
             m_CountrySponsorList.m_DomesticMoney[ix] = (int)numericDomestic.Value;
         }
     }

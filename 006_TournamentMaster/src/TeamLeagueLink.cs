@@ -126,7 +126,7 @@ namespace TournamentMaster
 				if (m_Leagues[i].Asset > league.Asset)
 				{
 					// Slip this new league into sorted order
-					for (int j=m_NLeagues; j>=i; j--)
+					for (int j=m_NLeagues-1; j>=i; j--)
 					{
 						m_Leagues[j+1] = m_Leagues[j];
 					}
@@ -140,7 +140,7 @@ namespace TournamentMaster
 		}
 
 		/// <summary>
-		/// Looks the league up by asset, not by reference.
+		/// Looks the league up by asset, not by reference; a league that is not held changes nothing.
 		/// </summary>
 		public void RemoveLeague( League league )
 		{
@@ -154,11 +154,10 @@ namespace TournamentMaster
 					{
 						m_Leagues[j] = m_Leagues[j+1];
 					}
+					m_NLeagues--;
 					break;
 				}
 			}
-			// The count drops even when no league matched.
-			m_NLeagues--;
 		}
 
 		/// <summary>

@@ -1634,7 +1634,12 @@ namespace TournamentMaster
 
         private void menuOpen_Click (object sender, EventArgs e)
         {
-            if (m_OpenFileFlag) CloseFile();
+            // The open data is closed only after Yes or No in the save dialog, as Close and Exit do.
+            if (m_OpenFileFlag)
+            {
+                if (!AskAndSave()) return;
+                CloseFile();
+            }
 
             if(!OpenDB()) return;
 
@@ -1777,6 +1782,7 @@ namespace TournamentMaster
                 {
                     m_InstallDir = (string)regKey.GetValue("Install Dir");
                     m_Region = (string)regKey.GetValue("Region");
+                    regKey.Close();
                 }
                 else
                 {
@@ -1895,9 +1901,11 @@ namespace TournamentMaster
             if (selectedIndex < 0 || selectedIndex >= m_Season.m_NRegions) selectedIndex = 0;
 
             comboRegion.Items.Clear();
+            // The combo holds the regions themselves: a null slot is skipped, so positions need not
+            // match the array.
             for (int i = 0; i < m_Season.m_NRegions; i++)
                 if(m_Season.m_Regions[i] != null)
-                    comboRegion.Items.Add(m_Season.m_Regions[i].ToString());
+                    comboRegion.Items.Add(m_Season.m_Regions[i]);
 
             comboRegion.SelectedIndex = selectedIndex;
         }
@@ -2198,7 +2206,7 @@ namespace TournamentMaster
 
         private void comboRegion_SelectedIndexChanged (object sender, EventArgs e)
         {
-            Region r = m_Season.m_Regions [comboRegion.SelectedIndex];
+            Region r = (Region)comboRegion.SelectedItem;
             RegionTournamentsToPanel (r);
         }
 
@@ -2237,6 +2245,9 @@ namespace TournamentMaster
                 {
                     ss = m_CurrentGroup.m_Squads[i];
                     Squad x = m_Season.SearchSquad(ss.MoveFromRtsg);
+                    // The squad the slot moved from until now no longer moves to it.
+                    if (x != null && x.MoveToRtsg.IsEqual(ss.m_Rtsg))
+                        x.MoveToRtsg.RtsgId = x.m_Rtsg.RtsgId;
                     // Within the same tournament, or in any playoff, the picked squad becomes a
                     // move source linked in both directions. Otherwise it becomes a qualification
                     // source and any existing move link is cut back to the slot itself.
@@ -2715,13 +2726,14 @@ namespace TournamentMaster
             }
 
             // RemoveSquad always takes the current last squad, so calling it m_NSquads times
-            // empties the group and clears every link into it. The group's own m_NSquads ends at
-            // 0.
+            // empties the group and clears every link into it. The emptied group leaves its slot,
+            // so a later Add builds a new one.
             for (int i = g.m_NSquads; i > 0; i--)
             {
                 RemoveSquad (g, false);
             }
             s.m_NGroups--;
+            s.m_Groups[s.m_NGroups] = null;
             return true;
         }
 
@@ -2765,11 +2777,13 @@ namespace TournamentMaster
                 fForm.Dispose();
             }
 
+            // The emptied stage leaves its slot, so a later Add builds a new one.
             for (int i = s.m_NGroups; i > 0; i--)
             {
                 RemoveGroup(s, false);
             }
             t.m_NTurns--;
+            t.m_Turns[t.m_NTurns] = null;
             return true;
         }
 
@@ -3161,7 +3175,7 @@ namespace TournamentMaster
 
         private void menuAddRegionTrm_Click(object sender, EventArgs e)
         {
-            int rIndex = comboRegion.SelectedIndex;
+            int rIndex = ((Region)comboRegion.SelectedItem).m_RegionId;
             AddRegionTrm(rIndex);
         }
 
@@ -3172,7 +3186,7 @@ namespace TournamentMaster
 
         private void menuRemoveRegionTrm_Click(object sender, EventArgs e)
         {
-            int rIndex = comboRegion.SelectedIndex;
+            int rIndex = ((Region)comboRegion.SelectedItem).m_RegionId;
             int tIndex = listRegion.SelectedIndex;
             if (tIndex < 0)
             {
@@ -3737,6 +3751,7 @@ namespace TournamentMaster
             GraphicImportForm importForm = new GraphicImportForm(bigFile, internalFileName, false);
             importForm.Description = m_CurrentTournament.m_ShortName + " Trophy";
             importForm.ShowDialog(this);
+            importForm.Dispose();
         }
 
         private void checkAwayGoalRule_CheckedChanged(object sender, EventArgs e)
@@ -3775,16 +3790,18 @@ namespace TournamentMaster
                 bigFile.Rename("___.const", sAssetId + ".const");
                 bigFile.Rename("___.o", sAssetId + ".o");
                 bigFile.Rename("___.fsh", sAssetId + ".fsh");
+                bigFile.Save();
             }
             GraphicImportForm importForm = new GraphicImportForm(bigFile, internalFileName, false);
             importForm.Description = m_CurrentTournament.m_ShortName + " League Banner";
             importForm.ShowDialog(this);
+            importForm.Dispose();
         }
 
         private void menuGraphicRegion_Click(object sender, EventArgs e)
         {
-            // Region graphics exist only for combo positions 0-5, which give region ids 1-6.
-            int regionId = comboRegion.SelectedIndex + 1;
+            // Region graphics exist only for regions 0-5, which give graphic ids 1-6.
+            int regionId = ((Region)comboRegion.SelectedItem).m_RegionId + 1;
             if (regionId < 0 || regionId > 6)
             {
                 Win32.MessageBox(0, "The selected region can't have graphic", "Error", 0);
@@ -3805,10 +3822,12 @@ namespace TournamentMaster
                 bigFile.Rename("r___.const", "r" + sAssetId + ".const");
                 bigFile.Rename("r___.o", "r" + sAssetId + ".o");
                 bigFile.Rename("r___.fsh", "r" + sAssetId + ".fsh");
+                bigFile.Save();
             }
             GraphicImportForm importForm = new GraphicImportForm(bigFile, internalFileName, false);
             importForm.Description = "Region " + sAssetId + " Map";
             importForm.ShowDialog(this);
+            importForm.Dispose();
         }
 
         private void menuCountryBanner1_Click(object sender, System.EventArgs e)
@@ -3828,10 +3847,12 @@ namespace TournamentMaster
                 bigFile.Rename("bg___.const", "bg" + sAssetId + ".const");
                 bigFile.Rename("bg___.o", "bg" + sAssetId + ".o");
                 bigFile.Rename("bg___.fsh", "bg" + sAssetId + ".fsh");
+                bigFile.Save();
             }
             GraphicImportForm importForm = new GraphicImportForm(bigFile, internalFileName, false);
             importForm.Description = m_CountryList.NationIdToName(m_CurrentTournament.m_CountryId) + " Banner";
             importForm.ShowDialog(this);
+            importForm.Dispose();
         }
 
         private void menuCountryBanner2_Click(object sender, System.EventArgs e)
@@ -3850,10 +3871,12 @@ namespace TournamentMaster
                 bigFile.Rename("b___.const", "b" + sAssetId + ".const");
                 bigFile.Rename("b___.o", "b" + sAssetId + ".o");
                 bigFile.Rename("b___.fsh", "b" + sAssetId + ".fsh");
+                bigFile.Save();
             }
             GraphicImportForm importForm = new GraphicImportForm(bigFile, internalFileName, false);
             importForm.Description = m_CountryList.NationIdToName(m_CurrentTournament.m_CountryId) + " Banner";
             importForm.ShowDialog(this);
+            importForm.Dispose();
         }
 
         private void numericTournamentId_ValueChanged(object sender, EventArgs e)

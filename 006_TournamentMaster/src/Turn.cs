@@ -60,9 +60,8 @@ namespace TournamentMaster
 		public void Randomize()
 		{
 			int			nTeamsInTurn	= 0;
-			// 512 is enough for the maximum of 256 groups of 32 squads only when groups are small.
-			// The total number of squads must stay within it.
-			Squad[]		SquadArray		= new Squad[512];
+			// Room for every squad of the turn: 256 groups of at most 32 squads.
+			Squad[]		SquadArray		= new Squad[256 * 32];
 
 			for (int i=0; i<m_NGroups; i++)
 			{
