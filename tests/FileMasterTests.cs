@@ -174,7 +174,7 @@ namespace Tests
 			Open("data", "zdata_02.big");
 			Select(Big, "fonts.ini", "crowd.o");
 
-			Ui.Click(m_Form, "menuDelete_Click");
+			Ui.Click(m_Form, "menuDeleteArc_Click");
 
 			Assert.Equal(new[] { "menu.viv" }, new FifaBigFile(Path.Combine(m_Data, "zdata_02.big")).GetArchivedFileNames("*"));
 			Assert.Equal(new[] { "menu.viv" }, Texts(Big, 0));
@@ -310,7 +310,7 @@ namespace Tests
 			Assert.True(File.Exists(Path.Combine(m_Data, "second.dat")));
 
 			Select(Dir, "second.dat");
-			Ui.Click(m_Form, "menuDelete_Click_1");
+			Ui.Click(m_Form, "menuDelete_Click");
 			Assert.False(File.Exists(Path.Combine(m_Data, "second.dat")));
 
 			Ui.Click(m_Form, "menuNew_Click");

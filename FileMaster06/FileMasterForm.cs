@@ -185,12 +185,12 @@ namespace FileMaster06
 			InitializeComponent();
 			// Falls back to a fixed install path and an empty region when the game's registry key
 			// is absent.
-			RegistryKey path = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\EA SPORTS\FIFA 06");
-			if (path != null)
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\EA SPORTS\FIFA 06");
+			if (key != null)
 			{
-				m_RootDir = (string)path.GetValue("Install Dir");
-				m_Region = (string)path.GetValue("Region");
-				path.Close();
+				m_RootDir = (string)key.GetValue("Install Dir");
+				m_Region = (string)key.GetValue("Region");
+				key.Close();
 			}
 			else
 			{
@@ -251,37 +251,27 @@ namespace FileMaster06
 		/// </summary>
 		public bool LoadOptions()
 		{
-			RegistryKey path = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06");
-			if (path == null) return false;
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06");
+			if (key == null) return false;
 			
-			int iValue;
-			string sValue;
+			m_AutoCompressOption = (int)key.GetValue("AutoCompress");
+			m_AutoHashOption = (int)key.GetValue("AutoHash");
+			m_ImportFolder = (string)key.GetValue("ImportFolder");
+			m_ExportFolder = (string)key.GetValue("ExportFolder");
 			
-			iValue = (int)path.GetValue("AutoCompress");
-			m_AutoCompressOption = iValue;
-			
-			iValue = (int)path.GetValue("AutoHash");
-			m_AutoHashOption = iValue;
-			
-			sValue = (string)path.GetValue("ImportFolder");
-			m_ImportFolder = sValue;
-			
-			sValue = (string)path.GetValue("ExportFolder");
-			m_ExportFolder = sValue;
-			
-			path.Close();
+			key.Close();
 			return true;
 		}
 		
 		public bool SaveOptions()
 		{
-			RegistryKey path = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06", true);
-			if (path == null) return false;
-			path.SetValue("AutoCompress", m_AutoCompressOption);
-			path.SetValue("AutoHash", m_AutoHashOption);
-			path.SetValue("ImportFolder", m_ImportFolder);
-			path.SetValue("ExportFolder", m_ExportFolder);
-			path.Close();
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06", true);
+			if (key == null) return false;
+			key.SetValue("AutoCompress", m_AutoCompressOption);
+			key.SetValue("AutoHash", m_AutoHashOption);
+			key.SetValue("ImportFolder", m_ImportFolder);
+			key.SetValue("ExportFolder", m_ExportFolder);
+			key.Close();
 			return true;
 		}
 		
@@ -291,20 +281,20 @@ namespace FileMaster06
 		/// </summary>
 		public bool CreateOptions()
 		{
-			RegistryKey path = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06", true);
-			if (path != null)
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master\File Master 06", true);
+			if (key != null)
 			{
-				path.Close();
+				key.Close();
 				return true;
 			}
-			RegistryKey mainPath = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master");
-			if (mainPath == null)
+			RegistryKey mainKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Fifa Master");
+			if (mainKey == null)
 			{
-				mainPath = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fifa Master");
+				mainKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fifa Master");
 			}
-			mainPath.Close();
-			path = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fifa Master\File Master 06");
-			path.Close();
+			mainKey.Close();
+			key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fifa Master\File Master 06");
+			key.Close();
 			SaveOptions();
 			return true;
 		}
@@ -419,7 +409,7 @@ namespace FileMaster06
 			this.menuDeleteArc.Index = 0;
 			this.menuDeleteArc.Shortcut = System.Windows.Forms.Shortcut.Del;
 			this.menuDeleteArc.Text = "Delete";
-			this.menuDeleteArc.Click += new System.EventHandler(this.menuDelete_Click);
+			this.menuDeleteArc.Click += new System.EventHandler(this.menuDeleteArc_Click);
 			// 
 			// menuRenameArc
 			// 
@@ -501,7 +491,7 @@ namespace FileMaster06
 			this.menuDelete.Index = 3;
 			this.menuDelete.Shortcut = System.Windows.Forms.Shortcut.CtrlD;
 			this.menuDelete.Text = "Delete";
-			this.menuDelete.Click += new System.EventHandler(this.menuDelete_Click_1);
+			this.menuDelete.Click += new System.EventHandler(this.menuDelete_Click);
 			// 
 			// menuRename
 			// 
@@ -1055,7 +1045,7 @@ namespace FileMaster06
 			string physicalName = m_CurrentBigFile.PhysicalName;
 			if (m_CurrentBigFile.Archive != null)
 			{
-				physicalName = ((FifaFile)m_CurrentBigFile.Archive).PhysicalName;
+				physicalName = m_CurrentBigFile.Archive.PhysicalName;
 			}
 			fatFileName = Path.GetDirectoryName(physicalName) + "\\fifa.fat";
 			if (File.Exists(fatFileName))
@@ -1596,7 +1586,7 @@ namespace FileMaster06
 			toolBar.Buttons[2].Enabled = bOK;
 		}
 		
-		private void menuDelete_Click(object sender, System.EventArgs e)
+		private void menuDeleteArc_Click(object sender, System.EventArgs e)
 		{
 			DeleteFifaFile();
 		}
@@ -1894,7 +1884,7 @@ namespace FileMaster06
 			PasteInFolder();
 		}
 
-		private void menuDelete_Click_1(object sender, System.EventArgs e)
+		private void menuDelete_Click(object sender, System.EventArgs e)
 		{
 			DeleteInFolder();
 		}

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.ComponentModel;
 using System.Windows.Forms;
-using FileMaster06;
 using FifaFileLibrary;
 
 namespace FileMaster06
