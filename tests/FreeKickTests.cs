@@ -42,7 +42,7 @@ namespace Tests
 		void Load()
 		{
 			Export();
-			Ui.Run(() => Ui.Click(m_Form, "menuOpen_Click"), Ui.FileName(m_Folder));
+			Ui.Run(() => Ui.Click(m_Form, "menuLoad_Click"), Ui.FileName(m_Folder));
 			Pick("corner_1");
 		}
 
@@ -62,7 +62,7 @@ namespace Tests
 		[Fact]
 		public void LoadsAFolderOfSetPlaysOrSaysItHasNone()
 		{
-			Ui.Run(() => Ui.Click(m_Form, "menuOpen_Click"), Ui.FileName(m_Folder));
+			Ui.Run(() => Ui.Click(m_Form, "menuLoad_Click"), Ui.FileName(m_Folder));
 			Assert.False(Get<MenuItem>("menuSave").Enabled);
 
 			Load();
@@ -147,7 +147,7 @@ namespace Tests
 			Ui.Run(() => Ui.Click(m_Form, "menuExit_Click"), Ui.Press("Cancel"));
 			Assert.True(Get<bool>("m_OpenFileFlag"));
 			// Cancel on Load keeps the edited setplays and asks for no folder.
-			Ui.Run(() => Ui.Click(m_Form, "menuOpen_Click"), Ui.Press("Cancel"));
+			Ui.Run(() => Ui.Click(m_Form, "menuLoad_Click"), Ui.Press("Cancel"));
 			Assert.True(Get<bool>("m_OpenFileFlag"));
 			Assert.Equal(11, Current.m_BallX);
 

@@ -281,7 +281,7 @@ namespace FreeKickMaster
 			// 
 			this.menuLoad.Index = 0;
 			this.menuLoad.Text = "Load";
-			this.menuLoad.Click += new System.EventHandler(this.menuOpen_Click);
+			this.menuLoad.Click += new System.EventHandler(this.menuLoad_Click);
 			// 
 			// menuSave
 			// 
@@ -1177,7 +1177,7 @@ namespace FreeKickMaster
 			Application.Run(new FreeKickForm());
 		}
 
-		private void menuOpen_Click(object sender, System.EventArgs e)
+		private void menuLoad_Click(object sender, System.EventArgs e)
 		{
 			// The current setplays are closed only when the user answers Yes or No in the save
 			// dialog; Cancel keeps them open and loads nothing.
@@ -1813,7 +1813,7 @@ namespace FreeKickMaster
 			if(m_MovementSema == true)
 			{
 				m_MovementSema = false;
-				m_CurrentMovement.m_X = Util.MetersToFile((double) (double) numericMovementX.Value);
+				m_CurrentMovement.m_X = Util.MetersToFile((double) numericMovementX.Value);
 				m_MovementSema = true;
 			}
 		}
@@ -1823,7 +1823,7 @@ namespace FreeKickMaster
 			if(m_MovementSema == true)
 			{
 				m_MovementSema = false;
-				m_CurrentMovement.m_Y = Util.MetersToFile((double) (double) numericMovementY.Value);
+				m_CurrentMovement.m_Y = Util.MetersToFile((double) numericMovementY.Value);
 				m_MovementSema = true;
 			}
 		}
