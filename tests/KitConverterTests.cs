@@ -65,7 +65,7 @@ namespace Tests
 			Ui.Run(() => Ui.Click(form, "buttonLoad_Click"), Ui.FileName(Bmp(256, 512, (x, y) => Color.Blue)));
 			Ui.Run(() => Ui.Click(form, "buttonLoad_Click"), Ui.FileName(other));
 			Ui.Click(form, "buttonConvert_Click");
-			Assert.Equal(Color.Blue.ToArgb(), Ui.Get<Bitmap>(form, "m_Bitmap06").GetPixel(300, 100).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Get<Bitmap>(form, "m_OutputBitmap").GetPixel(300, 100).ToArgb());
 		}
 	}
 }

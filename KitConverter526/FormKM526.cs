@@ -54,17 +54,17 @@ namespace KitConverter526
 	  private System.Windows.Forms.RadioButton radio512x512;
 	  private System.Windows.Forms.ToolTip toolTip1;
 
-	  string m_FileName05;
+	  string m_SourceFileName;
 	  /// <summary>
-	  /// Holds the loaded source kit of any of the four accepted sizes, not only FIFA 2005.
+	  /// Holds the loaded source kit, of any of the four accepted sizes.
 	  /// </summary>
-	  Bitmap m_Bitmap05;
+	  Bitmap m_SourceBitmap;
 
-	  string m_FileName06;
+	  string m_OutputFileName;
 	  /// <summary>
 	  /// Replaced by ResizeOutputKit on every conversion and on every target change.
 	  /// </summary>
-	  Bitmap m_Bitmap06;
+	  Bitmap m_OutputBitmap;
 	  private System.ComponentModel.IContainer components;
 
 	  /// <summary>
@@ -156,7 +156,7 @@ namespace KitConverter526
 			this.radio768x768.TabIndex = 6;
 			this.radio768x768.Text = "768 x 768";
 			this.toolTip1.SetToolTip(this.radio768x768, "Source kit resolution");
-			this.radio768x768.CheckedChanged += new System.EventHandler(this.radio768_CheckedChanged);
+			this.radio768x768.CheckedChanged += new System.EventHandler(this.radio768x768_CheckedChanged);
 			// 
 			// radio512x512
 			// 
@@ -167,7 +167,7 @@ namespace KitConverter526
 			this.radio512x512.TabIndex = 5;
 			this.radio512x512.Text = "512 x 512";
 			this.toolTip1.SetToolTip(this.radio512x512, "Source kit resolution");
-			this.radio512x512.CheckedChanged += new System.EventHandler(this.radio512_CheckedChanged);
+			this.radio512x512.CheckedChanged += new System.EventHandler(this.radio512x512_CheckedChanged);
 			// 
 			// checkFM06
 			// 
@@ -446,10 +446,10 @@ namespace KitConverter526
 
 		// offx drops to 0 only when the left sample is the last column, so the right neighbour
 		// falls back to the same pixel instead of reading past the edge. The test uses
-		// m_Bitmap05's size, which is the bitmap every shown caller passes as srcBitmap.
-		int offx = lleft+1 == m_Bitmap05.Width ? 0 : 1;
+		// m_SourceBitmap's size, which is the bitmap every shown caller passes as srcBitmap.
+		int offx = lleft+1 == m_SourceBitmap.Width ? 0 : 1;
 		// Same rule for rows: on the bottom row the lower neighbours repeat the current row.
-		int offy = ttop+1 == m_Bitmap05.Height ? 0 : 1;
+		int offy = ttop+1 == m_SourceBitmap.Height ? 0 : 1;
 
 		Color c0 = srcBitmap.GetPixel(lleft,		  ttop);
 		Color c1 = srcBitmap.GetPixel(lleft   +offx, ttop);
@@ -490,7 +490,7 @@ namespace KitConverter526
 		ofd.FilterIndex = 1;
 		ofd.Title = "Load FIFA 2005 Kit";
 		if(ofd.ShowDialog() == DialogResult.OK)
-		  m_FileName05 = ofd.FileName;
+		  m_SourceFileName = ofd.FileName;
 		else
 		{
 		  ofd.Dispose();
@@ -501,27 +501,27 @@ namespace KitConverter526
 		// A Bitmap built from a file keeps that file open for as long as the Bitmap lives, so the
 		// kit is copied and the file released at once. The shown kit is kept until the new one
 		// proves valid.
-		Bitmap previous = m_Bitmap05;
-		using (Bitmap loaded = new Bitmap(m_FileName05))
-		  m_Bitmap05 = new Bitmap(loaded);
+		Bitmap previous = m_SourceBitmap;
+		using (Bitmap loaded = new Bitmap(m_SourceFileName))
+		  m_SourceBitmap = new Bitmap(loaded);
 
 		// Set the correct resolution flag by checking out the size of the loaded kit
-		if ((m_Bitmap05.Width == 256 && m_Bitmap05.Height == 512) ||(m_Bitmap05.Width == 512 && m_Bitmap05.Height == 1024) ||
-		  (m_Bitmap05.Width == 512 && m_Bitmap05.Height == 512)|| (m_Bitmap05.Width == 768 && m_Bitmap05.Height == 768))
+		if ((m_SourceBitmap.Width == 256 && m_SourceBitmap.Height == 512) ||(m_SourceBitmap.Width == 512 && m_SourceBitmap.Height == 1024) ||
+		  (m_SourceBitmap.Width == 512 && m_SourceBitmap.Height == 512)|| (m_SourceBitmap.Width == 768 && m_SourceBitmap.Height == 768))
 		{
 		  // Setting Checked raises each radio's CheckedChanged, which runs EnableSelection, even
 		  // though the radios are disabled for the user. Exactly one of the four conditions is
 		  // true here.
-		  radio256x512.Checked = m_Bitmap05.Width == 256 && m_Bitmap05.Height == 512;
-		  radio512x1024.Checked = m_Bitmap05.Width == 512 && m_Bitmap05.Height == 1024;
-		  radio512x512.Checked = m_Bitmap05.Width == 512 && m_Bitmap05.Height == 512;
-		  radio768x768.Checked = m_Bitmap05.Width == 768 && m_Bitmap05.Height == 768;
+		  radio256x512.Checked = m_SourceBitmap.Width == 256 && m_SourceBitmap.Height == 512;
+		  radio512x1024.Checked = m_SourceBitmap.Width == 512 && m_SourceBitmap.Height == 1024;
+		  radio512x512.Checked = m_SourceBitmap.Width == 512 && m_SourceBitmap.Height == 512;
+		  radio768x768.Checked = m_SourceBitmap.Width == 768 && m_SourceBitmap.Height == 768;
 
 		  // Sizing the picture box to the bitmap shows it at 1:1; the panel's AutoScroll lets
 		  // larger kits be scrolled.
-		  picture05.Width = m_Bitmap05.Width;
-		  picture05.Height = m_Bitmap05.Height;
-		  picture05.Image = m_Bitmap05;
+		  picture05.Width = m_SourceBitmap.Width;
+		  picture05.Height = m_SourceBitmap.Height;
+		  picture05.Image = m_SourceBitmap;
 
 		  // Enable the conversion button
 		  buttonConvert.Enabled = true;
@@ -534,8 +534,8 @@ namespace KitConverter526
 		}
 		else
 		{
-		  m_Bitmap05.Dispose();
-		  m_Bitmap05 = previous;
+		  m_SourceBitmap.Dispose();
+		  m_SourceBitmap = previous;
 		  Win32.MessageBox(0, "Invalid bitmap size.", "Kit Master 526 Error", 0);	
 		}
 	  }
@@ -573,7 +573,7 @@ namespace KitConverter526
 		Remap();
 		
 		// Output
-		picture06.Image = m_Bitmap06;
+		picture06.Image = m_OutputBitmap;
 
 		buttonSave.Enabled = true;
 		buttonConvert.Cursor = Cursors.Default;
@@ -622,16 +622,16 @@ namespace KitConverter526
 		}
 
 		// Resize the (emtpy) Kit to be remapped
-		m_Bitmap06 = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
-		picture06.Width = m_Bitmap06.Width;
-		picture06.Height = m_Bitmap06.Height;
+		m_OutputBitmap = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+		picture06.Width = m_OutputBitmap.Width;
+		picture06.Height = m_OutputBitmap.Height;
 	  }
 
 	  /// <summary>
 	  /// Each of the twelve garment regions is looked up in the input and output layout and
 	  /// rescaled. Any pair of layouts goes through the same path, including same-layout pairs and
 	  /// shrinking pairs. Destination pixels outside every region keep the zero pixels of the
-	  /// freshly created m_Bitmap06.
+	  /// freshly created m_OutputBitmap.
 	  /// </summary>
 	  void Remap()
 	  {
@@ -640,62 +640,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = ManicaCortaCapitano(m_InputKit);
 		Rectangle dstRect = ManicaCortaCapitano(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = ManicaDestra(m_InputKit);
 		dstRect = ManicaDestra(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = ManicaLungaCapitano(m_InputKit);
 		dstRect = ManicaLungaCapitano(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = ManicaDestraLunga(m_InputKit);
 		dstRect = ManicaDestraLunga(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = PantalonciniSinistra(m_InputKit);
 		dstRect = PantalonciniSinistra(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = PantalonciniDestra(m_InputKit);
 		dstRect = PantalonciniDestra(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = ManicaSinistra(m_InputKit);
 		dstRect = ManicaSinistra(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = RetroMaglia(m_InputKit);
 		dstRect = RetroMaglia(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// FronteMaglia
 		srcRect = FronteMaglia(m_InputKit);
 		dstRect = FronteMaglia(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = CalzettoneSinistra(m_InputKit);
 		dstRect = CalzettoneSinistra(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = CalzettoneDestra(m_InputKit);
 		dstRect = CalzettoneDestra(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = ManicaSinistraLunga(m_InputKit);
 		dstRect = ManicaSinistraLunga(m_OutputKit);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 	  #region XRemap_routines
@@ -709,62 +709,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = new Rectangle(0, 0, 107, 57);
 		Rectangle dstRect = new Rectangle(0, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = new Rectangle(0, 57, 107, 66);
 		dstRect = new Rectangle(0, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = new Rectangle(0, 123, 113, 40);
 		dstRect = new Rectangle(81, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = new Rectangle(0, 163, 113, 86);
 		dstRect = new Rectangle(81, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = new Rectangle(107, 0, 148, 123);
 		dstRect = new Rectangle(0, 400, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = new Rectangle(113, 123, 142, 126);
 		dstRect = new Rectangle(0, 144, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = new Rectangle(0, 249, 122, 59);
 		dstRect = new Rectangle(81, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = new Rectangle(0, 308, 122, 71);        
 		dstRect = new Rectangle(162, 256, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
        
 		// FronteMaglia
 		srcRect = new Rectangle(0, 379, 255, 132);
 		dstRect = new Rectangle(162, 0, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = new Rectangle(122, 249, 56, 67);
 		dstRect = new Rectangle(0, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = new Rectangle(122, 316, 56, 62);
 		dstRect = new Rectangle(0, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = new Rectangle(180, 249, 75, 129);
 		dstRect = new Rectangle(81, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 	  void Remap_2G05_1G06()
@@ -772,62 +772,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = new Rectangle(0, 0, 214, 114);
 		Rectangle dstRect = new Rectangle(0, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = new Rectangle(0, 114, 214, 132);
 		dstRect = new Rectangle(0, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = new Rectangle(0, 246, 226, 79);
 		dstRect = new Rectangle(81, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = new Rectangle(0, 326, 226, 172);
 		dstRect = new Rectangle(81, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = new Rectangle(214, 0, 297, 246);
 		dstRect = new Rectangle(0, 400, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = new Rectangle(226, 247, 285, 252);
 		dstRect = new Rectangle(0, 144, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = new Rectangle(0, 498, 244, 117);
 		dstRect = new Rectangle(81, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = new Rectangle(0, 616, 244, 141);
 		dstRect = new Rectangle(162, 256, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
        
 		// FronteMaglia
 		srcRect = new Rectangle(0, 757, 512, 266);
 		dstRect = new Rectangle(162, 0, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = new Rectangle(244, 498, 112, 133);
 		dstRect = new Rectangle(0, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = new Rectangle(244, 631, 112, 125);
 		dstRect = new Rectangle(0, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = new Rectangle(359, 498, 152, 258);
 		dstRect = new Rectangle(81, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 	  void Remap_2G05_2G06()
@@ -835,62 +835,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = new Rectangle(0, 0, 214, 114);
 		Rectangle dstRect = new Rectangle(0, 108, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = new Rectangle(0, 114, 214, 132);
 		dstRect = new Rectangle(0, 0, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = new Rectangle(0, 246, 226, 79);
 		dstRect = new Rectangle(121, 492, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = new Rectangle(0, 326, 226, 172);
 		dstRect = new Rectangle(121, 0, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = new Rectangle(214, 0, 297, 246);
 		dstRect = new Rectangle(0, 600, 243, 168);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = new Rectangle(226, 247, 285, 252);
 		dstRect = new Rectangle(0, 216, 243, 168);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = new Rectangle(0, 498, 244, 117);
 		dstRect = new Rectangle(121, 384, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = new Rectangle(0, 616, 244, 141);
 		dstRect = new Rectangle(243, 384, 525, 384);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
        
 		// FronteMaglia
 		srcRect = new Rectangle(0, 757, 511, 266);
 		dstRect = new Rectangle(243, 0, 525, 384);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = new Rectangle(244, 498, 112, 133);
 		dstRect = new Rectangle(0, 384, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = new Rectangle(244, 631, 112, 125);
 		dstRect = new Rectangle(0, 492, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = new Rectangle(359, 498, 153, 258);
 		dstRect = new Rectangle(121, 108, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 	  void Remap_1G05_1GFM()
@@ -898,62 +898,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = new Rectangle(0, 0, 107, 57);
 		Rectangle dstRect = new Rectangle(0, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = new Rectangle(0, 57, 107, 66);
 		dstRect = new Rectangle(0, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = new Rectangle(0, 123, 113, 40);
 		dstRect = new Rectangle(0, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = new Rectangle(0, 163, 113, 86);
 		dstRect = new Rectangle(81, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = new Rectangle(107, 0, 148, 123);
 		dstRect = new Rectangle(0, 400, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = new Rectangle(113, 123, 142, 126);
 		dstRect = new Rectangle(0, 144, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = new Rectangle(0, 249, 122, 59);
 		dstRect = new Rectangle(0, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = new Rectangle(0, 308, 122, 71);        
 		dstRect = new Rectangle(162, 256, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
        
 		// FronteMaglia
 		srcRect = new Rectangle(0, 379, 255, 132);
 		dstRect = new Rectangle(162, 0, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = new Rectangle(122, 249, 56, 67);
 		dstRect = new Rectangle(81, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = new Rectangle(122, 316, 56, 62);
 		dstRect = new Rectangle(81, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = new Rectangle(180, 249, 75, 129);
 		dstRect = new Rectangle(81, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 	  void Remap_2G05_1GFM()
@@ -961,62 +961,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = new Rectangle(0, 0, 214, 114);
 		Rectangle dstRect = new Rectangle(0, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = new Rectangle(0, 114, 214, 132);
 		dstRect = new Rectangle(0, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = new Rectangle(0, 246, 226, 79);
 		dstRect = new Rectangle(0, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = new Rectangle(0, 326, 226, 172);
 		dstRect = new Rectangle(81, 256, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = new Rectangle(214, 0, 297, 246);
 		dstRect = new Rectangle(0, 400, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = new Rectangle(226, 247, 285, 252);
 		dstRect = new Rectangle(0, 144, 162, 112);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = new Rectangle(0, 498, 244, 117);
 		dstRect = new Rectangle(0, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = new Rectangle(0, 616, 244, 141);
 		dstRect = new Rectangle(162, 256, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
        
 		// FronteMaglia
 		srcRect = new Rectangle(0, 757, 512, 266);
 		dstRect = new Rectangle(162, 0, 350, 256);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = new Rectangle(244, 498, 112, 133);
 		dstRect = new Rectangle(81, 72, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = new Rectangle(244, 631, 112, 125);
 		dstRect = new Rectangle(81, 0, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = new Rectangle(359, 498, 152, 258);
 		dstRect = new Rectangle(81, 328, 81, 72);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 	  void Remap_2G05_2GFM()
@@ -1024,62 +1024,62 @@ namespace KitConverter526
 		// ManicaCortaCapitano
 		Rectangle srcRect = new Rectangle(0, 0, 214, 114);
 		Rectangle dstRect = new Rectangle(0, 492, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestra
 		srcRect = new Rectangle(0, 114, 214, 132);
 		dstRect = new Rectangle(0, 0, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaLungaCapitano
 		srcRect = new Rectangle(0, 246, 226, 79);
 		dstRect = new Rectangle(0, 384, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaDestraLunga
 		srcRect = new Rectangle(0, 326, 226, 172);
 		dstRect = new Rectangle(121, 384, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniSinistra
 		srcRect = new Rectangle(214, 0, 297, 246);
 		dstRect = new Rectangle(0, 600, 243, 168);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// PantalonciniDestra
 		srcRect = new Rectangle(226, 247, 285, 252);
 		dstRect = new Rectangle(0, 216, 243, 168);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistra
 		srcRect = new Rectangle(0, 498, 244, 117);
 		dstRect = new Rectangle(0, 108, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// RetroMaglia
 		srcRect = new Rectangle(0, 616, 244, 141);
 		dstRect = new Rectangle(243, 384, 525, 384);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
        
 		// FronteMaglia
 		srcRect = new Rectangle(0, 757, 511, 266);
 		dstRect = new Rectangle(243, 0, 525, 384);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneSinistra
 		srcRect = new Rectangle(244, 498, 112, 133);
 		dstRect = new Rectangle(121, 108, 121, 107);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// CalzettoneDestra
 		srcRect = new Rectangle(244, 631, 112, 125);
 		dstRect = new Rectangle(121, 0, 121, 107);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 
 		// ManicaSinistraLunga
 		srcRect = new Rectangle(359, 498, 152, 258);
 		dstRect = new Rectangle(121, 492, 121, 108);
-		RemapRectangle(m_Bitmap05, srcRect, m_Bitmap06, dstRect);
+		RemapRectangle(m_SourceBitmap, srcRect, m_OutputBitmap, dstRect);
 	  }
 
 
@@ -1209,21 +1209,21 @@ namespace KitConverter526
 	  }
 
 	  /// <summary>
-	  /// Save is enabled only after a conversion, so m_FileName05 and m_Bitmap06 are set here. The
+	  /// Save is enabled only after a conversion, so m_SourceFileName and m_OutputBitmap are set here. The
 	  /// file is written as BMP whatever extension the user types.
 	  /// </summary>
 	  void buttonSave_Click(object sender, System.EventArgs e)
 	  {
 		SaveFileDialog sfd = new SaveFileDialog();
 		// The dialog starts in the folder of the loaded source kit.
-		sfd.InitialDirectory = System.IO.Path.GetDirectoryName(m_FileName05);
+		sfd.InitialDirectory = System.IO.Path.GetDirectoryName(m_SourceFileName);
 		sfd.Filter = "bitmap files (*.bmp)|*.bmp";
 		sfd.FilterIndex = 1;
 		sfd.Title = "Save FIFA 06 Kit";
 		if(sfd.ShowDialog() == DialogResult.OK)
 		{
-		  m_FileName06 = sfd.FileName;
-		  m_Bitmap06.Save(m_FileName06, System.Drawing.Imaging.ImageFormat.Bmp);
+		  m_OutputFileName = sfd.FileName;
+		  m_OutputBitmap.Save(m_OutputFileName, System.Drawing.Imaging.ImageFormat.Bmp);
 		}
 	  }
 
@@ -1278,12 +1278,12 @@ namespace KitConverter526
 		EnableSelection();
 	  }
 
-	  void radio512_CheckedChanged(object sender, System.EventArgs e)
+	  void radio512x512_CheckedChanged(object sender, System.EventArgs e)
 	  {
 		EnableSelection();
 	  }
 
-	  void radio768_CheckedChanged(object sender, System.EventArgs e)
+	  void radio768x768_CheckedChanged(object sender, System.EventArgs e)
 	  {
 		EnableSelection();
 	  }
