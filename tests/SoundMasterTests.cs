@@ -94,7 +94,7 @@ namespace Tests
 	{
 		void OpenChants()
 		{
-			Ui.Click(m_Form, "menuChants_Click");
+			Ui.Click(m_Form, "menuOpenChants_Click");
 		}
 
 		ListView Chants
@@ -255,7 +255,7 @@ namespace Tests
 
 		void OpenSongs()
 		{
-			Ui.Click(m_Form, "menuSong_Click");
+			Ui.Click(m_Form, "menuOpenSong_Click");
 		}
 
 		void SelectSong(int index)
@@ -314,7 +314,7 @@ namespace Tests
 			OpenSongs();
 			Audacity(Wave(Temp.Folder(), "edited.wav", 555));
 			SelectSong(1);
-			Ui.Click(m_Form, "menuEditSonh_Click");
+			Ui.Click(m_Form, "menuEditSong_Click");
 			WaitForEdit();
 			Assert.Equal(555, Frames(File.ReadAllBytes(Audio("song01.sng"))));
 		}

@@ -284,7 +284,7 @@ namespace SoundMaster
 		private System.Windows.Forms.MenuItem menuSongs;
 		private System.Windows.Forms.MenuItem menuExportSong;
 		private System.Windows.Forms.MenuItem menuImportSong;
-		private System.Windows.Forms.MenuItem menuEditSonh;
+		private System.Windows.Forms.MenuItem menuEditSong;
 		private System.Windows.Forms.Panel panelLeftBottom;
 		private System.Windows.Forms.MenuItem menuHelpEng;
 		private System.Windows.Forms.MenuItem menuHelpIta;
@@ -524,7 +524,7 @@ namespace SoundMaster
 			this.menuSongs = new System.Windows.Forms.MenuItem();
 			this.menuExportSong = new System.Windows.Forms.MenuItem();
 			this.menuImportSong = new System.Windows.Forms.MenuItem();
-			this.menuEditSonh = new System.Windows.Forms.MenuItem();
+			this.menuEditSong = new System.Windows.Forms.MenuItem();
 			this.menuOptions = new System.Windows.Forms.MenuItem();
 			this.menuTempFolder = new System.Windows.Forms.MenuItem();
 			this.menuHelp = new System.Windows.Forms.MenuItem();
@@ -634,7 +634,7 @@ namespace SoundMaster
 			// 
 			this.menuOpenChants.Index = 0;
 			this.menuOpenChants.Text = "Chants";
-			this.menuOpenChants.Click += new System.EventHandler(this.menuChants_Click);
+			this.menuOpenChants.Click += new System.EventHandler(this.menuOpenChants_Click);
 			// 
 			// menuOpenCommentary
 			// 
@@ -765,7 +765,7 @@ namespace SoundMaster
 			// 
 			this.menuOpenSong.Index = 2;
 			this.menuOpenSong.Text = "Song";
-			this.menuOpenSong.Click += new System.EventHandler(this.menuSong_Click);
+			this.menuOpenSong.Click += new System.EventHandler(this.menuOpenSong_Click);
 			// 
 			// menuSave
 			// 
@@ -948,7 +948,7 @@ namespace SoundMaster
 			this.menuSongs.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.menuExportSong,
 																					  this.menuImportSong,
-																					  this.menuEditSonh});
+																					  this.menuEditSong});
 			this.menuSongs.Text = "Songs";
 			this.menuSongs.Visible = false;
 			// 
@@ -964,11 +964,11 @@ namespace SoundMaster
 			this.menuImportSong.Text = "Import Song";
 			this.menuImportSong.Click += new System.EventHandler(this.menuImportSong_Click);
 			// 
-			// menuEditSonh
+			// menuEditSong
 			// 
-			this.menuEditSonh.Index = 2;
-			this.menuEditSonh.Text = "Edit Song";
-			this.menuEditSonh.Click += new System.EventHandler(this.menuEditSonh_Click);
+			this.menuEditSong.Index = 2;
+			this.menuEditSong.Text = "Edit Song";
+			this.menuEditSong.Click += new System.EventHandler(this.menuEditSong_Click);
 			// 
 			// menuOptions
 			// 
@@ -3709,7 +3709,7 @@ namespace SoundMaster
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void menuChants_Click(object sender, System.EventArgs e)
+		private void menuOpenChants_Click(object sender, System.EventArgs e)
 		{
 			if(m_OpenFileFlag)
 			{
@@ -3821,7 +3821,7 @@ namespace SoundMaster
 			OpenCommentary();
 		}
 
-		private void menuSong_Click(object sender, System.EventArgs e)
+		private void menuOpenSong_Click(object sender, System.EventArgs e)
 		{
 			if(m_OpenFileFlag)
 			{
@@ -4386,7 +4386,7 @@ namespace SoundMaster
 			ImportSong();
 		}
 
-		private void menuEditSonh_Click(object sender, System.EventArgs e)
+		private void menuEditSong_Click(object sender, System.EventArgs e)
 		{
 			EditSong();
 		}
