@@ -32,7 +32,7 @@ namespace TournamentMaster
         private System.Windows.Forms.Button buttonRemoveLeague;
         private System.Windows.Forms.Button buttonCreateLeague;
         private System.Windows.Forms.Label labelLevel;
-        private System.Windows.Forms.Label labelStandardlName;
+        private System.Windows.Forms.Label labelStandardName;
         private System.Windows.Forms.Label labelCountry;
         private System.Windows.Forms.ComboBox comboOtherLeague;
         private System.Windows.Forms.GroupBox groupOtherLeague;
@@ -103,14 +103,14 @@ namespace TournamentMaster
             // draw the GUI
             LeagueListToPanel(0);
             OtherLeaguesToPanel();
-            AvailableSponsorToPamel();
+            AvailableSponsorToPanel();
             // Assumes at least one league exists. Index 0 is the league LeagueListToPanel(0) just
             // showed.
             int country = m_TeamLeagueLink.m_Leagues[0].CountryId;
             SponsorInCountryToPanel(country);
         }
 
-        private void AvailableSponsorToPamel()
+        private void AvailableSponsorToPanel()
         {
             bool graphicIsAlsoOk = true;
             // The asset indexes the Name and Description arrays directly. The spinner limits it to
@@ -210,7 +210,7 @@ namespace TournamentMaster
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.labelAsset = new System.Windows.Forms.Label();
             this.labelLevel = new System.Windows.Forms.Label();
-            this.labelStandardlName = new System.Windows.Forms.Label();
+            this.labelStandardName = new System.Windows.Forms.Label();
             this.labelCountry = new System.Windows.Forms.Label();
             this.comboOtherLeague = new System.Windows.Forms.ComboBox();
             this.labelSponsorAsset = new System.Windows.Forms.Label();
@@ -381,15 +381,15 @@ namespace TournamentMaster
             this.labelLevel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.toolTip.SetToolTip(this.labelLevel, "The level of the league (1 is the best)");
             // 
-            // labelStandardlName
+            // labelStandardName
             // 
-            this.labelStandardlName.Location = new System.Drawing.Point(48, 128);
-            this.labelStandardlName.Name = "labelStandardlName";
-            this.labelStandardlName.Size = new System.Drawing.Size(88, 16);
-            this.labelStandardlName.TabIndex = 15;
-            this.labelStandardlName.Text = "Standard Name";
-            this.labelStandardlName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.toolTip.SetToolTip(this.labelStandardlName, "Show the Asset of this league");
+            this.labelStandardName.Location = new System.Drawing.Point(48, 128);
+            this.labelStandardName.Name = "labelStandardName";
+            this.labelStandardName.Size = new System.Drawing.Size(88, 16);
+            this.labelStandardName.TabIndex = 15;
+            this.labelStandardName.Text = "Standard Name";
+            this.labelStandardName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.toolTip.SetToolTip(this.labelStandardName, "Show the Asset of this league");
             // 
             // labelCountry
             // 
@@ -564,7 +564,7 @@ namespace TournamentMaster
             this.groupLeague.Controls.Add(this.numericAsset);
             this.groupLeague.Controls.Add(this.groupOtherLeague);
             this.groupLeague.Controls.Add(this.labelCountry);
-            this.groupLeague.Controls.Add(this.labelStandardlName);
+            this.groupLeague.Controls.Add(this.labelStandardName);
             this.groupLeague.Controls.Add(this.labelLevel);
             this.groupLeague.Controls.Add(this.comboLeague);
             this.groupLeague.Controls.Add(this.listLeague);
@@ -1116,7 +1116,7 @@ namespace TournamentMaster
 
         private void numericSponsorAsset_ValueChanged(object sender, System.EventArgs e)
         {
-            AvailableSponsorToPamel();
+            AvailableSponsorToPanel();
         }
 
         private void SponsorInCountryToPanel(int country)

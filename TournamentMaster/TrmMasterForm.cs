@@ -3046,9 +3046,9 @@ namespace TournamentMaster
             rForm.Dispose();
 
             // The combo entry is replaced in place so the list keeps its order.
-            int iiii = comboTournament.SelectedIndex;
-            comboTournament.Items.Remove(comboTournament.Items[iiii]);
-            comboTournament.Items.Insert(iiii, tournament.m_ShortName);
+            int selectedIndex = comboTournament.SelectedIndex;
+            comboTournament.Items.Remove(comboTournament.Items[selectedIndex]);
+            comboTournament.Items.Insert(selectedIndex, tournament.m_ShortName);
             comboTournament.Text = tournament.m_ShortName;
         }
 

@@ -242,7 +242,6 @@ namespace TournamentMaster
 			}
 
 			{
-				Table	reqTable2		= teamTable;
 				int		key				= -1;
 
 				m_NTeams = 0;
@@ -250,10 +249,10 @@ namespace TournamentMaster
 				// The first pass only counts distinct consecutive team keys to size the arrays.
 				// The second pass fills them. Both passes rely on records for the same team being
 				// adjacent.
-				for(int ireq=0; ireq < reqTable2.Records.Length; ireq++)
+				for(int iTeam=0; iTeam < teamTable.Records.Length; iTeam++)
 				{
-					Record	leaguRec	= reqTable2.Records[ireq];
-					int		recKey		= leaguRec.KeyField[0];
+					Record	teamRecord	= teamTable.Records[iTeam];
+					int		recKey		= teamRecord.KeyField[0];
 
 					if (recKey != key)
 					{
@@ -267,10 +266,10 @@ namespace TournamentMaster
 				m_NTeams		= 0;
 				key				= -1;
 
-				for(int ireq=0; ireq < reqTable2.Records.Length; ireq++)
+				for(int iTeam=0; iTeam < teamTable.Records.Length; iTeam++)
 				{
-					Record	leaguRec	= reqTable2.Records[ireq];
-					int		recKey		= leaguRec.KeyField[0];
+					Record	teamRecord	= teamTable.Records[iTeam];
+					int		recKey		= teamRecord.KeyField[0];
 
 					if (recKey != key)
 					{
