@@ -16,7 +16,7 @@ namespace TVMaster06
 		private System.Windows.Forms.ListBox list;
 		private System.Windows.Forms.Panel panelRight;
 		private System.Windows.Forms.TextBox textRoot;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button buttonBrowse;
 
 		string			m_RootDir;
 		private System.Windows.Forms.FolderBrowserDialog folderBrowser;
@@ -114,8 +114,7 @@ namespace TVMaster06
 
 			for (int i = 0; i < dirs.Length; i++)
 			{
-				string res = Path.GetFileName(dirs[i]);
-				list.Items.Add(res);
+				list.Items.Add(Path.GetFileName(dirs[i]));
 			}
 		}
 
@@ -144,7 +143,7 @@ namespace TVMaster06
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TVForm));
 			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.panelTop = new System.Windows.Forms.Panel();
-			this.button1 = new System.Windows.Forms.Button();
+			this.buttonBrowse = new System.Windows.Forms.Button();
 			this.textRoot = new System.Windows.Forms.TextBox();
 			this.list = new System.Windows.Forms.ListBox();
 			this.panelRight = new System.Windows.Forms.Panel();
@@ -178,7 +177,7 @@ namespace TVMaster06
 			// panelTop
 			// 
 			this.panelTop.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.panelTop.Controls.Add(this.button1);
+			this.panelTop.Controls.Add(this.buttonBrowse);
 			this.panelTop.Controls.Add(this.textRoot);
 			this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelTop.Location = new System.Drawing.Point(0, 0);
@@ -186,14 +185,14 @@ namespace TVMaster06
 			this.panelTop.Size = new System.Drawing.Size(392, 40);
 			this.panelTop.TabIndex = 1;
 			// 
-			// button1
+			// buttonBrowse
 			// 
-			this.button1.Location = new System.Drawing.Point(296, 8);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(88, 22);
-			this.button1.TabIndex = 1;
-			this.button1.Text = "Browse FIFA";
-			this.button1.Click += new System.EventHandler(this.buttonBrowse_Click);
+			this.buttonBrowse.Location = new System.Drawing.Point(296, 8);
+			this.buttonBrowse.Name = "buttonBrowse";
+			this.buttonBrowse.Size = new System.Drawing.Size(88, 22);
+			this.buttonBrowse.TabIndex = 1;
+			this.buttonBrowse.Text = "Browse FIFA";
+			this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
 			// 
 			// textRoot
 			// 
@@ -299,13 +298,13 @@ namespace TVMaster06
 			this.checkTV.Size = new System.Drawing.Size(104, 16);
 			this.checkTV.TabIndex = 0;
 			this.checkTV.Text = "TV Logo";
-			this.checkTV.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
-			this.checkFixtures.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
-			this.checkFormation.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
-			this.checkLineup.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
-			this.checkStats.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
-			this.checkSubstitution.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
-			this.checkTrophy.CheckedChanged += new System.EventHandler(this.checkTV_CheckedChanged);
+			this.checkTV.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
+			this.checkFixtures.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
+			this.checkFormation.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
+			this.checkLineup.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
+			this.checkStats.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
+			this.checkSubstitution.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
+			this.checkTrophy.CheckedChanged += new System.EventHandler(this.check_CheckedChanged);
 			// 
 			// mainMenu
 			// 
@@ -516,7 +515,7 @@ namespace TVMaster06
 			
 		}
 
-		private void checkTV_CheckedChanged(object sender, System.EventArgs e)
+		private void check_CheckedChanged(object sender, System.EventArgs e)
 		{
 			UpdateCheck();
 
@@ -562,8 +561,8 @@ namespace TVMaster06
 				statusBar.Text = "Installing to23_s.fsh";
 				// Both fifa.fat and zdata_26.big are checked before anything is written. A wrong
 				// root then stops the install without touching either file.
-				string zdata = m_RootDir + @"\data\fifa.fat";
-				if (!File.Exists(zdata))
+				string fatFileName = m_RootDir + @"\data\fifa.fat";
+				if (!File.Exists(fatFileName))
 				{
 					Win32.MessageBox(0, "fifa.fat file not found, probably the root is not a main FIFA folder", 
 						"Error - TV Master 2006", 
@@ -571,8 +570,8 @@ namespace TVMaster06
 					return;
 				}
 
-				string fifaFile = m_RootDir + @"\data\zdata_26.big";
-				if (!File.Exists(fifaFile))
+				string zdataFileName = m_RootDir + @"\data\zdata_26.big";
+				if (!File.Exists(zdataFileName))
 				{
 					Win32.MessageBox(0, "zdata_26.big file not found, probably the root is not a main FIFA folder", 
 						"Error - TV Master 2006", 
@@ -580,8 +579,8 @@ namespace TVMaster06
 					return;
 				}
 
-				FifaBigFile FifaFileLibrary = new FifaBigFile(fifaFile);
-				if (FifaFileLibrary == null)
+				FifaBigFile bigFile = new FifaBigFile(zdataFileName);
+				if (bigFile == null)
 				{
 					Win32.MessageBox(0, "Cannot install to23_s.fsh", "Error - TV Master 2006", 0);
 					return;
@@ -589,26 +588,26 @@ namespace TVMaster06
 
 				// The TV logo only ever replaces an existing entry in zdata_26.big. Install, by
 				// contrast, adds popup entries that are missing.
-				int iFile = FifaFileLibrary.GetArchivedFileIndex("to23_s.fsh");
+				int iFile = bigFile.GetArchivedFileIndex("to23_s.fsh");
 				if (iFile != -1)
 				{
 					
-					FifaFileLibrary.ImportReplacingFile(m_TvFileName, iFile);
+					bigFile.ImportReplacingFile(m_TvFileName, iFile);
 				}
 				else
 				{
 					Win32.MessageBox(0, "Cannot install to23_s.fsh", "Error - TV Master 2006", 0);
 				}
 
-				FifaFileLibrary.Save();
+				bigFile.Save();
 				
 				// The archive is saved first so that the .bh file and the fat entry are built from
 				// its final contents. They describe zdata_26.big as written, not as it was before
 				// the import.
-				BhFile bh = new BhFile(FifaFileLibrary, true);
+				BhFile bh = new BhFile(bigFile, true);
 				bh.Save();
-				FatFile fat = new FatFile(zdata);
-				fat.UpdateBig(FifaFileLibrary);
+				FatFile fat = new FatFile(fatFileName);
+				fat.UpdateBig(bigFile);
 				fat.Save();
 
 			}
@@ -658,7 +657,7 @@ namespace TVMaster06
 			statusBar.Text = "Installing " + fileName;
 
 			string sourceBasefile = @"\" + fileName;
-			string bigfile = m_RootDir + @"\data\gui\popups\" + fileName + ".big";
+			string bigFileName = m_RootDir + @"\data\gui\popups\" + fileName + ".big";
 
 
 			// A .big in the pack overwrites the whole popup archive and takes priority over a
@@ -666,43 +665,43 @@ namespace TVMaster06
 			// file, nothing is changed.
 			if (File.Exists(m_TvDir + sourceBasefile + ".big"))
 			{
-				File.Copy(m_TvDir + sourceBasefile + ".big", bigfile, true);
+				File.Copy(m_TvDir + sourceBasefile + ".big", bigFileName, true);
 			
 			}
 			else if (File.Exists(m_TvDir + sourceBasefile + ".fsh"))
 			{
-				FifaBigFile FifaFileLibrary = new FifaBigFile(bigfile);
-				if (FifaFileLibrary == null)
+				FifaBigFile bigFile = new FifaBigFile(bigFileName);
+				if (bigFile == null)
 				{
 					Win32.MessageBox(0, "Cannot install " + fileName, "Error - TV Master 2006", 0);
 					return;
 				}
 
-				int iFile = FifaFileLibrary.GetArchivedFileIndex(fileName + ".fsh");
+				int iFile = bigFile.GetArchivedFileIndex(fileName + ".fsh");
 				if (iFile != -1)
 				{
 					
-					FifaFileLibrary.ImportReplacingFile(m_TvDir + sourceBasefile + ".fsh", iFile);
+					bigFile.ImportReplacingFile(m_TvDir + sourceBasefile + ".fsh", iFile);
 				}
 				else
 				{
-					FifaFileLibrary.ImportNewFile(m_TvDir + sourceBasefile + ".fsh", false);
+					bigFile.ImportNewFile(m_TvDir + sourceBasefile + ".fsh", false);
 				}
 
 				// The index is looked up before the branch because both branches need it. If the
 				// pack has no .o, the model with the same base name is taken from the folder in
 				// m_DefaultDir, so the archive still gets a .o entry next to the new .fsh.
-				iFile = FifaFileLibrary.GetArchivedFileIndex(fileName + ".o");
+				iFile = bigFile.GetArchivedFileIndex(fileName + ".o");
 				if (File.Exists(m_TvDir + sourceBasefile + ".o"))
 				{
 					if (iFile != -1)
 					{
 					
-						FifaFileLibrary.ImportReplacingFile(m_TvDir + sourceBasefile + ".o", iFile);
+						bigFile.ImportReplacingFile(m_TvDir + sourceBasefile + ".o", iFile);
 					}
 					else
 					{
-						FifaFileLibrary.ImportNewFile(m_TvDir + sourceBasefile + ".o", false);
+						bigFile.ImportNewFile(m_TvDir + sourceBasefile + ".o", false);
 					}
 
 
@@ -714,14 +713,14 @@ namespace TVMaster06
 					if (iFile != -1)
 					{
 					
-						FifaFileLibrary.ImportReplacingFile(m_DefaultDir + sourceBasefile + ".o", iFile);
+						bigFile.ImportReplacingFile(m_DefaultDir + sourceBasefile + ".o", iFile);
 					}
 					else
 					{
-						FifaFileLibrary.ImportNewFile(m_DefaultDir + sourceBasefile + ".o", false);
+						bigFile.ImportNewFile(m_DefaultDir + sourceBasefile + ".o", false);
 					}
 				}
-				FifaFileLibrary.Save();
+				bigFile.Save();
 
 			}
 		}
