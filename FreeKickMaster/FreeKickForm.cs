@@ -1695,41 +1695,40 @@ namespace FreeKickMaster
 			{
 				x = -picture.Location.X;
 			}
-			// 384 is the panel width 400 less the icon width 16, and 534 is 550 less 16, so the
-			// icon stays fully inside the field.
-			if(picture.Location.X+x>384)
+			// Util.FieldWidth is the panel width 400 less the icon width 16, and Util.FieldHeight is
+			// 550 less 16, so the icon stays fully inside the field.
+			if(picture.Location.X+x>Util.FieldWidth)
 			{
-				x = 384-picture.Location.X;
+				x = Util.FieldWidth-picture.Location.X;
 			}
 			if(picture.Location.Y+y<0)
 			{
 				y = -picture.Location.Y;
 			}
-			if(picture.Location.Y+y>534)
+			if(picture.Location.Y+y>Util.FieldHeight)
 			{
-				y = 534-picture.Location.Y;
+				y = Util.FieldHeight-picture.Location.Y;
 			}
 			
 			m_PictureLocation.X=picture.Location.X+x;
 			m_PictureLocation.Y=picture.Location.Y+y;
 
-			// A second clamp on the final location keeps it within the same 0..384 and 0..534
-			// bounds.
+			// A second clamp on the final location keeps it within the same bounds.
 			if(m_PictureLocation.X<0)
 			{
 				m_PictureLocation.X=0;
 			}
-			if(m_PictureLocation.X>384)
+			if(m_PictureLocation.X>Util.FieldWidth)
 			{
-				m_PictureLocation.X=384;
+				m_PictureLocation.X=Util.FieldWidth;
 			}
 			if(m_PictureLocation.Y<0)
 			{
 				m_PictureLocation.Y=0;
 			}
-			if(m_PictureLocation.Y>534)
+			if(m_PictureLocation.Y>Util.FieldHeight)
 			{
-				m_PictureLocation.Y=534;
+				m_PictureLocation.Y=Util.FieldHeight;
 			}
 			picture.Location = m_PictureLocation;
 		}

@@ -12,8 +12,8 @@ namespace FreeKickMaster
 	{
 		const double HalfWidth = 34;
 		const double Depth = 54;
-		const int FieldWidth = 384;
-		const int FieldHeight = 534;
+		public const int FieldWidth = 384;
+		public const int FieldHeight = 534;
 
 		public static double FileToMeters(int value)
 		{
