@@ -2196,7 +2196,7 @@ namespace SoundMaster
 			listSound.Sorted = false;
 			// The list position is used directly as the index into m_SongHeaders in
 			// listSound_SelectedIndexChanged, so this list must stay unsorted and in this order.
-			for(int i=0; i<67; i++)
+			for(int i=0; i<SongHeaders.NSongs; i++)
 			{
 				listSound.Items.Add("Song n. "+i);
 			}
