@@ -637,7 +637,7 @@ namespace TournamentMaster
 				int k=langTable.Records[i].KeyField[0];
 				// Tournament string keys are 10000000 + asset*10 + kind. For example, asset 42
 				// with kind 3 gives 10000423, which maps back to 42.
-				k-=10000000;
+				k-=FifaUtil.TournamentStringBase;
 				k/=10;
 				if (k==0)
 				{
@@ -684,7 +684,7 @@ namespace TournamentMaster
 
 					// Kinds 2 to 5 are the short, long, area and country names, matching the
 					// lookups in ReadFromTables.
-					rec.KeyField[0]		= 10000000+tournament.m_AssetId*10+i;
+					rec.KeyField[0]		= FifaUtil.TournamentStringBase+tournament.m_AssetId*10+i;
 					string	strInfo			= null;
 
 					switch (i)
@@ -718,7 +718,7 @@ namespace TournamentMaster
 			for(int iRecord2=startTournamentSection; iRecord2 < startTournamentSection+endTournamentSection; iRecord2++)
 			{
 				int	assetID	= langTable.Records[iRecord2].KeyField[0];
-				assetID-=10000000;
+				assetID-=FifaUtil.TournamentStringBase;
 				assetID/=10;
 				bool	bIsNewOne	= false;
 
