@@ -1582,9 +1582,7 @@ namespace SoundMaster
 			}
 
 			// The stored value replaces the default export folder.
-			string value = (string)rk.GetValue("ExportFolder");
-			
-			m_ExportFolder = value;
+			m_ExportFolder = (string)rk.GetValue("ExportFolder");
 
 
 			return true;
