@@ -377,12 +377,9 @@ namespace TournamentMaster
 			Microsoft.Win32.RegistryKey key;
 			key=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06");
 			if(key==null) return false;
-			string buffer;
 			// A value that is absent under an existing key keeps the default.
-			buffer=(string) key.GetValue("Fsh Editor",m_Editor);
-			m_Editor=buffer;
-			buffer=(string) key.GetValue("Temp Folder",m_ExportFolder);
-			m_ExportFolder =buffer;
+			m_Editor=(string) key.GetValue("Fsh Editor",m_Editor);
+			m_ExportFolder=(string) key.GetValue("Temp Folder",m_ExportFolder);
 			key.Close();
 			return true;
 		}
@@ -410,10 +407,10 @@ namespace TournamentMaster
 				key.Close();
 				return true;  // we don't want to overwrite
 			}
-			Microsoft.Win32.RegistryKey def;
-			def=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master");
-			if(def==null) def=Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Fifa Master");
-			def.Close();
+			Microsoft.Win32.RegistryKey mainKey;
+			mainKey=Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Fifa Master");
+			if(mainKey==null) mainKey=Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Fifa Master");
+			mainKey.Close();
 			key=Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Fifa Master\\Tournament Master 06");
 			key.Close();
 			// This writes the field initializers (editor path and My Documents) as the first

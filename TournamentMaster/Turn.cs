@@ -84,8 +84,7 @@ namespace TournamentMaster
 
 				int origARtsg	= SquadArray[a].m_Rtsg.RtsgId;
 				int moveFromA	= SquadArray[a].MoveFromRtsg.RtsgId;
-				int qualifyFromA= -1;
-				qualifyFromA	= SquadArray[a].QualifyFromRtsg.RtsgId;
+				int qualifyFromA= SquadArray[a].QualifyFromRtsg.RtsgId;
 				int teamA		= SquadArray[a].m_TeamId;
 				
 
